@@ -1,0 +1,11 @@
+namespace BRIRITOR.Reports.MY.Models
+{
+    /// <summary>
+    /// Values start at 1, so a default of 0 matches no named member.
+    /// </summary>
+    public enum UsageTypeEnum
+    {
+        Manufacture = 1,
+        OtherPurpose = 2,
+    }
+}

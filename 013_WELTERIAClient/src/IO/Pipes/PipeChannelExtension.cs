@@ -1,0 +1,51 @@
+using System.Threading.Tasks;
+using WELTERIA.Core;
+using WELTERIA.Core.Text.Json;
+
+namespace WELTERIA.Client.IO.Pipes
+{
+    public static class PipeChannelExtension
+    {
+        /// <summary>
+        /// Sends a handler's result over the pipe as a Status/Message pair.
+        /// </summary>
+        public static async Task SendMessageResponseAsync(
+            this IPipeChannel pipeChannel,
+            string messageType,
+            MessageResponse messageResponse,
+            ILog? log = null)
+        {
+            // On failure the status is the fail reason and the content is still sent as the
+            // message.
+            if (messageResponse.IsFailure())
+            {
+                log?.Error(
+                    $"Failed to invoke {messageType}: [{messageResponse.Headers.GetFailReason()}] " +
+                    $"{messageResponse.Headers.GetFailMessage()}");
+                if (messageResponse.Content != null)
+                {
+                    log?.Debug(messageResponse.Content.ToString()!);
+                }
+
+                await pipeChannel.SendMessageAsync(
+                    messageType,
+                    new
+                    {
+                        Status = messageResponse.Headers.GetFailReason(),
+                        Message = messageResponse.Content
+                    });
+            }
+            else
+            {
+                // Successful results always carry the literal status "Ok".
+                await pipeChannel.SendMessageAsync(
+                    messageType,
+                    new
+                    {
+                        Status = "Ok",
+                        Message = messageResponse.Content
+                    });
+            }
+        }
+    }
+}

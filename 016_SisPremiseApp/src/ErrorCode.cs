@@ -1,0 +1,10 @@
+namespace SisPremiseApp
+{
+    public enum ErrorCode
+    {
+        /// <summary>
+        /// Returned when no usable license is found.
+        /// </summary>
+        NoLicenseFound = -1,
+    }
+}

@@ -1,0 +1,5 @@
+namespace BRIRITOR.Reports.MY.COM
+{
+    ///<Summary>Error detected.</Summary>
+    public delegate void ExceptionCaughtEventHandler(string exceptionMessage, string exceptionDetails);
+}
