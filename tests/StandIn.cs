@@ -1,0 +1,57 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace Tests
+{
+    /// <summary>Starts the stand-in server (stubs/StandInServer) on a free loopback port for a test class.</summary>
+    public sealed class StandIn : IDisposable
+    {
+        private readonly Process _process;
+
+        public int Port { get; }
+        public string BaseUrl => $"http://127.0.0.1:{Port}/";
+
+        public StandIn()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var dll = Path.Combine(RepoRoot, "stubs", "StandInServer", "bin", Configuration, "net10.0", "StandInServer.dll");
+            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port}") { UseShellExecute = false, RedirectStandardOutput = true });
+            _process.OutputDataReceived += (s, e) => { };
+            _process.BeginOutputReadLine();
+            for (var i = 0; i < 300; i++)
+            {
+                try
+                {
+                    using (var client = new TcpClient()) { client.Connect(IPAddress.Loopback, Port); return; }
+                }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+            throw new TimeoutException("the stand-in server did not start: " + dll);
+        }
+
+        public static string RepoRoot
+        {
+            get
+            {
+                var dir = AppDomain.CurrentDomain.BaseDirectory;
+                while (!File.Exists(Path.Combine(dir, "Suite.slnx"))) dir = Path.GetDirectoryName(dir.TrimEnd('/', '\\'));
+                return dir;
+            }
+        }
+
+        private static string Configuration => new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\')).Parent.Name;
+
+        public void Dispose()
+        {
+            try { _process.Kill(); } catch (InvalidOperationException) { }
+            _process.Dispose();
+        }
+    }
+}
