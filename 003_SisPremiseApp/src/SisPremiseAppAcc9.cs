@@ -52,6 +52,9 @@ namespace SisPremiseApp
             string APIName = null;
             try
             {
+                // The alerts run only for an app whose init found a license.
+                if (string.IsNullOrEmpty(ProductSno))
+                    throw new MethodErrorException((int)ErrorCode.NoLicenseFound, "No valid license found.");
 
 
                 

@@ -797,6 +797,10 @@ namespace SisPremiseApp
             string methodname = null;
             try
             {
+                // The alerts run only for an app whose init found a license.
+                if (string.IsNullOrEmpty(ProductSno))
+                    throw new MethodErrorException((int)ErrorCode.NoLicenseFound, "No valid license found.");
+
                 //get BRIRITOR input json parameter
                 JsonObject jb = (JsonObject)JsonConvert.Import(args.Trim());
 

@@ -74,9 +74,20 @@ public abstract class ClassicPremiseApp : PremiseApp
 				throw new MethodErrorException(-1000, ex.Message);
 			}
 			// initialize the VFP object
-			SisAppInitResult initResults = OnSisAppInit();
-			_productSno = initResults.LicenseInfo.ProductSno;
-			_version = initResults.Version;
+			try
+			{
+				SisAppInitResult initResults = OnSisAppInit();
+				_productSno = initResults.LicenseInfo.ProductSno;
+				_version = initResults.Version;
+			}
+			catch
+			{
+				// A refused init keeps no COM object and no product, so the next init checks the
+				// license again and no call runs without one.
+				InternalClose();
+				_productSno = "";
+				throw;
+			}
 		}
 	}
 	
