@@ -3,7 +3,6 @@ namespace BRIRITOR.Reports.MY.DataConverter
     using System.Diagnostics.CodeAnalysis;
     using System.Threading.Tasks;
 
-    [ExcludeFromCodeCoverage]
     public interface IDataConverter<TModel, TResult>
         where TModel : class
         where TResult : class

@@ -6,7 +6,6 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
     /// <summary>
     /// Writes the model to a spreadsheet file at the given path.
     /// </summary>
-    [ExcludeFromCodeCoverage]
     public interface IExcelGenerator<TModel>
     {
         /// <summary>

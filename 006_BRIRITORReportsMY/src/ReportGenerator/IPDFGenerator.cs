@@ -6,7 +6,6 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
     /// <summary>
     /// Exports a model to PDF, either as a final document or a draft.
     /// </summary>
-    [ExcludeFromCodeCoverage]
     public interface IPDFGenerator<TModel>
     {
         Task GeneratePDF(TModel model, string filePath, bool continueOnCapturedContext);

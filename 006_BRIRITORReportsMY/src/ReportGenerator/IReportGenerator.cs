@@ -6,7 +6,6 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
     /// <summary>
     /// Covers the whole flow: process source data, validate the result, then export it.
     /// </summary>
-    [ExcludeFromCodeCoverage]
     public interface IReportGenerator<TDataModel, TModel> : IExcelGenerator<TModel>, IPDFGenerator<TModel>
     {
         ReportGeneratorState ProcesingState { get; }
