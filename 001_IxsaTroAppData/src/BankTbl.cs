@@ -1,9 +1,7 @@
-using IxsaTro.Returns;
 using IxsaTro.Data;
 using IxsaTro.Data.Attributes;
 using IxsaTro.Data.DbConnectors.Vfp;
 using IxsaTro.Data.Interfaces;
-using IxsaTro.Data.Interfaces.Entities;
 using IxsaTro.Data.Extensions;
 
 namespace IxsaTro.App.Data

@@ -1,10 +1,8 @@
-using IxsaTro.Returns;
 using IxsaTro.Data;
 using IxsaTro.Data.Attributes;
 using IxsaTro.Data.Extensions;
 using IxsaTro.Data.DbConnectors.Vfp;
 using IxsaTro.Data.Interfaces;
-using IxsaTro.Data.Interfaces.Entities;
 using System.Collections.Generic;
 
 namespace IxsaTro.App.Data

@@ -67,6 +67,10 @@ namespace IxsaTro.Core
 
         private static void LogDebug(string message)
         {
+            foreach (var logger in _loggers.Values)
+            {
+                logger.Debug(message);
+            }
         }
 
         private static void LogError(string message)

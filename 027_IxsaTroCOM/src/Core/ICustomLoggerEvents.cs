@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using IxsaTro.Core.Logging;
 
 namespace IxsaTro.COM.Core
 {

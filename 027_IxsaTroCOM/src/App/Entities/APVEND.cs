@@ -5,6 +5,7 @@ using System.Security;
 using IxsaTro.COM.Core;
 using ActualSupplierTbl = IxsaTro.App.Data.SupplierTbl;
 using ActualEntitySUPPLIER = IxsaTro.App.Data.SupplierEntity;
+using IxsaTro.COM.Core.Table;
 
 namespace IxsaTro.COM.App.Entities
 {

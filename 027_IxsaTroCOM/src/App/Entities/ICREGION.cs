@@ -5,6 +5,7 @@ using System.Security;
 using IxsaTro.COM.Core;
 using ActualRegionTbl = IxsaTro.App.Data.RegionTbl;
 using ActualEntityREGION = IxsaTro.App.Data.RegionEntity;
+using IxsaTro.COM.Core.Table;
 
 namespace IxsaTro.COM.App.Entities
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using IxsaTro.App.Queries;
 
 namespace IxsaTro.COM.App.Entities
 {

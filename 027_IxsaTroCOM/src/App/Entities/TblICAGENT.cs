@@ -1,5 +1,6 @@
 using System.Runtime.InteropServices;
 using IxsaTro.App.Data;
+using IxsaTro.COM.Core.Table;
 
 namespace IxsaTro.COM.App.Entities
 {

@@ -1,5 +1,5 @@
 using System.Linq;
-using IxsaTro.COM.Core.Interfaces;
+using IxsaTro.COM.App.Entities;
 using IxsaTro.COM.Data;
 using IxsaTro.Data;
 using IxsaTro.Data.Attributes;

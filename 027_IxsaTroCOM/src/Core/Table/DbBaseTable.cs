@@ -1,8 +1,7 @@
 using System;
 using IxsaTro.App.Data;
 using IxsaTro.COM.Core.Entities;
-using IxsaTro.COM.Core.Interfaces;
-using IxsaTro.COM.Core.Log;
+using IxsaTro.COM.App.Entities;
 using IxsaTro.Core.Interfaces;
 
 namespace IxsaTro.COM.Core.Table

@@ -1,3 +1,4 @@
+using IxsaTro.COM.App.Entities;
 using IxsaTro.COM.Core.Entities;
 using IxsaTro.COM.Data;
 using IxsaTro.Data;

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using IxsaTro.App.Data;
 using IxsaTro.COM.Core.Entities;
-using IxsaTro.COM.Core.Interfaces;
+using IxsaTro.COM.App.Entities;
 
 namespace IxsaTro.COM.Core.Table
 {

@@ -7,6 +7,7 @@ using System.Text;
 using IxsaTro.Core.Extensions;
 using IxsaTro.Data.Helpers;
 using IxsaTro.Data.Interfaces;
+using VfpOleDbProvider;
 
 namespace IxsaTro.Data.DbConnectors.Vfp
 {
@@ -42,6 +43,7 @@ namespace IxsaTro.Data.DbConnectors.Vfp
         }
 
         public override DbConnection CreateConnection() =>
+            VfpOleDbEngine.CreateConnection(_dataFolderPath) ??
             new OleDbConnection($"Provider=vfpoledb;Data Source={_dataFolderPath};Collating Sequence=machine");
 
         public override DbCommandBuilder CreateCommandBuilder(string sqlCommand) => new VfpCommandBuilder(sqlCommand);
