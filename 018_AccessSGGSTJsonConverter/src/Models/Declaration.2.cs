@@ -29,6 +29,7 @@ namespace Access.SG.GST.JsonConverter.Models
         bool DeclareTrueCompleteChk { get; set; }
     }
 
+#if GST_SECOND_MODEL_COPY // not built: Declaration.cs holds the copy of this class that is built (see the README)
     /// <summary>
     /// ClassInterfaceType.None exposes only IDeclaration to COM, so a new public property must also
     /// be added to the interface to be visible there.
@@ -88,4 +89,5 @@ namespace Access.SG.GST.JsonConverter.Models
         [JsonConverter(typeof(ToStringJsonConverter))]
         public bool DeclareTrueCompleteChk { get => declareTrueCompleteChk; set => declareTrueCompleteChk = value; }
     }
+#endif
 }

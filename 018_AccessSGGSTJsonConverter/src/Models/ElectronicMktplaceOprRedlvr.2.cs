@@ -23,6 +23,7 @@ namespace Access.SG.GST.JsonConverter.Models
         int TotRemServAmt { get; set; }
     }
 
+#if GST_SECOND_MODEL_COPY // not built: ElectronicMktplaceOprRedlvr.cs holds the copy of this class that is built (see the README)
     /// <summary>
     /// Serialised as the EMO/redeliverer section of the return.
     /// </summary>
@@ -53,4 +54,5 @@ namespace Access.SG.GST.JsonConverter.Models
         [JsonConverter(typeof(ToStringJsonConverter))]
         public int TotRemServAmt { get; set; } = 0;
     }
+#endif
 }

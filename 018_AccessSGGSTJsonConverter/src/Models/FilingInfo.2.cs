@@ -24,6 +24,7 @@ namespace Access.SG.GST.JsonConverter.Models
 
     }
 
+#if GST_SECOND_MODEL_COPY // not built: FilingInfo.cs holds the copy of this class that is built (see the README)
     /// <summary>
     /// No validation attributes here, so period dates, form type and tax reference are passed
     /// through unchecked.
@@ -48,4 +49,5 @@ namespace Access.SG.GST.JsonConverter.Models
         [JsonProperty("TaxRefNo")]
         public string TaxRefNo { get; set; }
     }
+#endif
 }

@@ -16,6 +16,7 @@ namespace Access.SG.GST.JsonConverter.Models
         int DefTotalGoodsImp { get; set; }
     }
 
+#if GST_SECOND_MODEL_COPY // not built: IgdScheme.cs holds the copy of this class that is built (see the README)
     [ComVisible(true)]
     [Guid("00000000-0000-0000-0000-000000000013"), ClassInterface(ClassInterfaceType.None)]
     [ProgId("Access.SG.GST.JsonConverter.Models.IgdScheme")]
@@ -33,4 +34,5 @@ namespace Access.SG.GST.JsonConverter.Models
         [JsonConverter(typeof(ToStringJsonConverter))]
         public int DefTotalGoodsImp { get; set; } = 0;
     }
+#endif
 }

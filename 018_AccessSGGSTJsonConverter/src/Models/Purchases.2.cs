@@ -13,6 +13,7 @@ namespace Access.SG.GST.JsonConverter.Models
         int TotTaxPurchase { get; set; }
     }
 
+#if GST_SECOND_MODEL_COPY // not built: Purchases.cs holds the copy of this class that is built (see the README)
     [ComVisible(true)]
     [Guid("379c3b66-57ef-4e3d-9c0b-ca7731811e45"), ClassInterface(ClassInterfaceType.None)]
     [ProgId("Access.SG.GST.JsonConverter.Models.Purchases")]
@@ -24,4 +25,5 @@ namespace Access.SG.GST.JsonConverter.Models
         [JsonConverter(typeof(ToStringJsonConverter))]
         public int TotTaxPurchase { get; set; } = 0;
     }
+#endif
 }

@@ -8,7 +8,7 @@ namespace Access.SG.GST.JsonConverter.Util
     /// <summary>
     /// Write-only: reading falls back to default number parsing because CanRead is false.
     /// </summary>
-    public class FormatNumbersConverter : JsonConverter
+    public class FormatNumbersConverter : Newtonsoft.Json.JsonConverter
     {
         public override bool CanRead => false;
         public override bool CanWrite => true;

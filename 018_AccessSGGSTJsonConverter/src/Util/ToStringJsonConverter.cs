@@ -7,7 +7,7 @@ namespace Access.SG.GST.JsonConverter.Util
     /// Write-only converter that emits any value as an upper-case string, for example true becomes
     /// "TRUE" and 42 becomes "42".
     /// </summary>
-    public class ToStringJsonConverter : JsonConverter
+    public class ToStringJsonConverter : Newtonsoft.Json.JsonConverter
     {
         public override bool CanRead => false;
         public override bool CanWrite => true;

@@ -51,6 +51,19 @@ namespace IRAS.APIServiceClient.Models.Gst
     }
 
     /// <summary>
+    /// Response for declaration information
+    /// </summary>
+    public class DeclarationResponse
+    {
+        public string DeclareTrueCompleteChk { get; set; } = string.Empty;
+        public string DeclareIncRtnFalseInfoChk { get; set; } = string.Empty;
+        public string DeclarantDesgtn { get; set; } = string.Empty;
+        public string ContactPerson { get; set; } = string.Empty;
+        public string ContactNumber { get; set; } = string.Empty;
+        public string ContactEmail { get; set; } = string.Empty;
+    }
+
+    /// <summary>
     /// Response for F5/F8 filing information
     /// </summary>
     public class FilingInfoResponse
