@@ -10,9 +10,10 @@ using IRAS.GST.Submission;
 namespace HostExample
 {
     /// <summary>
-    /// Singapore GST filing (018, 012, 004): sggst &lt;return.json&gt; [business name]. Reads an F5/F8 return,
-    /// prints its JSON and validation errors, submits it to the gateway (BaseUrl), polls its status until it
-    /// changes, then submits it again and cancels that second submission.
+    /// Singapore GST filing (018, 012, 004): sggst &lt;return.json&gt; [output folder]. Reads an F5/F8 return,
+    /// prints its JSON and validation errors and writes both to the output folder (default: the temp folder),
+    /// submits it to the gateway (BaseUrl), polls its status until it changes, then submits it again and
+    /// cancels that second submission.
     /// </summary>
     internal static class SgGst
     {
@@ -24,9 +25,15 @@ namespace HostExample
             foreach (ValidationError error in converter.Validate(report))
                 Console.WriteLine("invalid: " + error.PropertyName + ": " + error.ErrorMessage);
             Console.WriteLine("IsValid: " + converter.IsValid(report));
+            var output = args.Length > 1 ? args[1] : Path.GetTempPath();
+            converter.GstF5F8ToJsonFormattedStringToFile(report, Path.Combine(output, "gst-return.json"));
+            converter.ValidateToFile(report, Path.Combine(output, "gst-validation.json"));
+            Console.WriteLine("written: " + Path.Combine(output, "gst-return.json") + ", " + Path.Combine(output, "gst-validation.json"));
+            Console.WriteLine("ValidateFile: " + converter.ValidateFile(args[0]));
+            Console.WriteLine("ValidateString: " + converter.ValidateString(converter.GstF5F8ToJsonString(report)).Count + " error(s)");
 
             var provider = new ServiceProvider();
-            provider.SetSession(new Session { ClientId = "HostExample", BusinessName = args.Length > 1 ? args[1] : "Example Trading Pte Ltd" });
+            provider.SetSession(new Session { ClientId = "HostExample", BusinessName = "Example Trading Pte Ltd" });
             var submitted = provider.SubmitGst(report);
             Console.WriteLine("submitted: BrowserLaunchStatus " + submitted.BrowserLaunchStatus + ", Message " + submitted.Message);
             var status = provider.GetGstSubmissionResponse();
@@ -38,7 +45,7 @@ namespace HostExample
             }
             Print("status", status);
 
-            provider.SetSession(new Session { ClientId = "HostExample", BusinessName = args.Length > 1 ? args[1] : "Example Trading Pte Ltd" });
+            provider.SetSession(new Session { ClientId = "HostExample", BusinessName = "Example Trading Pte Ltd" });
             submitted = provider.SubmitGst(report);
             Console.WriteLine("second submission: BrowserLaunchStatus " + submitted.BrowserLaunchStatus + ", Message " + submitted.Message);
             Print("cancelled", provider.CancelGstSubmission());
