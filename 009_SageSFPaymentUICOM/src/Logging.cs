@@ -1,4 +1,3 @@
-using Sage.SF.Core.Logging;
 using System;
 using System.Runtime.InteropServices;
 

@@ -221,7 +221,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 			public IPaymentTransactionInfo CreatePayment(string companyId, 
                 IPaymentTransactionInfo paymentTransaction)
             {
-                return CreatePaymentAsync(companyId, paymentTransaction).Result;
+                return Task.Run(() => CreatePaymentAsync(companyId, paymentTransaction)).GetAwaiter().GetResult();
             }
 
             public async Task<IPaymentTransactionInfo> CreatePaymentAsync(string companyId, 
@@ -257,7 +257,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
             public IPaymentTransactionInfo DeletePayment(string companyId, 
 				string paymentId)
             {
-                return DeletePaymentAsync(companyId, paymentId).Result;
+                return Task.Run(() => DeletePaymentAsync(companyId, paymentId)).GetAwaiter().GetResult();
             }
 
             public async Task<IPaymentTransactionInfo> DeletePaymentAsync(string companyId, 
@@ -328,7 +328,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
             public IPaymentTransactionInfo GetPayment(string companyId, string paymentId)
             {
-                return GetPaymentAsync(companyId, paymentId).Result;
+                return Task.Run(() => GetPaymentAsync(companyId, paymentId)).GetAwaiter().GetResult();
             }
 
             public async Task<IPaymentTransactionInfo> GetPaymentAsync(string companyId, string paymentId)
@@ -382,7 +382,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
             public IPaymentSubmissionInfo[] GetPaymentSubmissions(string companyId, string paymentId)
             {
-                return GetPaymentSubmissionsAsync(companyId, paymentId).Result;
+                return Task.Run(() => GetPaymentSubmissionsAsync(companyId, paymentId)).GetAwaiter().GetResult();
             }
 
             public async Task<IPaymentSubmissionInfo[]> GetPaymentSubmissionsAsync(string companyId, string paymentId)
@@ -1532,8 +1532,9 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 		private static class Constant
         {
-            public static string BaseUrlDplAPIEndpoint => "https://www.paydollar.com/b2c2/eng/merchant/api/DirectPaymentLinkApi.jsp";
-            public static string BaseUrlOrderAPIEndpoint => "https://www.paydollar.com/b2c2/eng/merchant/api/orderApi.jsp";
+            private static string GatewayUrl => System.Configuration.ConfigurationManager.AppSettings["AsiaPayGatewayUrl"] ?? "https://www.paydollar.com";
+            public static string BaseUrlDplAPIEndpoint => GatewayUrl + "/b2c2/eng/merchant/api/DirectPaymentLinkApi.jsp";
+            public static string BaseUrlOrderAPIEndpoint => GatewayUrl + "/b2c2/eng/merchant/api/orderApi.jsp";
         }
 
         private class ContextLogger
