@@ -6,4 +6,5 @@ var builder = WebApplication.CreateBuilder();
 builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
 var app = builder.Build();
 app.MapSgGstGateway();
+app.MapPaymentGateway();
 app.Run();
