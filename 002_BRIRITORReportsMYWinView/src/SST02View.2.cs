@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BRIRITOR.Reports.MY.Model;
+using BRIRITOR.Reports.MY.Models;
 using BRIRITOR.Reports.MY.Utils;
 
 namespace BRIRITOR.Reports.MY.WinView

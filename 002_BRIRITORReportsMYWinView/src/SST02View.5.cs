@@ -970,7 +970,7 @@ namespace BRIRITOR.Reports.MY.WinView
             this.uxTextbox17LiterTaxSales.TabStop = false;
             this.uxTextbox17LiterTaxSales.Text = "0.00";
             this.uxTextbox17LiterTaxSales.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            this.uxTextbox17LiterTaxSales.Leave += new System.EventHandler(this.uxTextbox17KgTaxSales_Leave);
+            this.uxTextbox17LiterTaxSales.Leave += new System.EventHandler(this.uxTextbox17LiterTaxSales_Leave);
             // 
             // uxTextbox17LiterQty
             // 

@@ -617,7 +617,7 @@ namespace BRIRITOR.Reports.MY.COM
 		/// Same protocol as ledger entries: Begin, Add lines, End. An unfinished entry is
 		/// discarded.
 		/// </summary>
-		public void BeginSourceEntry(string transactionId, string sourceType)
+		public void BeginSourceEntry(string sourceType, string transactionId)
 		{
 			EnsureInitialized();
 			_curSourceEntry = new DataModels.SST02.SourceEntry()

@@ -64,7 +64,7 @@ namespace Tests.ReportsMY
                 Assert.Equal("2|INK|Ink|20|300||||||||||", Row(20));
                 Assert.Equal("||Jumlah Besar|120|800|230|1550|50|275.56|210|1350|5|25|185|1250.56", Row(25));
             }
-            Assert.Equal("Processing ExcelCompleted", string.Join(" ", states));
+            Assert.Equal(new List<ReportGeneratorState> { ReportGeneratorState.Processing, ReportGeneratorState.ExcelCompleted }, states);
         }
 
         [Fact]

@@ -50,7 +50,7 @@ namespace Tests.ReportsMY
             Assert.Equal(new[] { "01", "03", "24" }, new[] { pdf.Text("day1"), pdf.Text("month1"), pdf.Text("year1") });
             Assert.True(pdf.Checked("imported_svc"));
             Assert.False(pdf.Checked("others"));
-            Assert.Equal("Processing PDFCompleted", string.Join(" ", states));
+            Assert.Equal(new List<ReportGeneratorState> { ReportGeneratorState.Processing, ReportGeneratorState.PDFCompleted }, states);
         }
 
         [Fact]

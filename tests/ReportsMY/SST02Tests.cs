@@ -60,7 +60,7 @@ namespace Tests.ReportsMY
             Assert.False(pdf.Checked("service_tax"));
             Assert.False(pdf.IsDraft);
             Assert.True(new Pdf(draftPath).IsDraft);
-            Assert.Equal("Processing PDFCompleted Processing PDFDraftCompleted", string.Join(" ", states));
+            Assert.Equal(new List<ReportGeneratorState> { ReportGeneratorState.Processing, ReportGeneratorState.PDFCompleted, ReportGeneratorState.Processing, ReportGeneratorState.PDFDraftCompleted }, states);
         }
 
         [Fact]

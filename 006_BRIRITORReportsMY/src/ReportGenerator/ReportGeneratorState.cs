@@ -14,5 +14,20 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
         PDFCompleted,
         PDFDraftCompleted,
         ExcelCompleted,
+
+        // The names the COM classes (026) use, each standing for one of the states above.
+        Default = None,
+        ReportWriting = Processing,
+        ReportGenerated = Processed,
+        ProcessingComplete = Processed,
+        ReportViewLoaded = InView,
+        ReportViewLoading = InView,
+        ProcessingFinished = Completed,
+        ReportViewClosed = Completed,
+        PdfCompleted = PDFCompleted,
+        PdfGenerated = PDFCompleted,
+        DraftPdfCompleted = PDFDraftCompleted,
+        PdfPreviewGenerated = PDFDraftCompleted,
+        ExcelSaved = ExcelCompleted,
     }
 }
