@@ -33,6 +33,9 @@ namespace HostExample
                 Console.Error.WriteLine("usage: reportsmy sst02|sst02a|c01 script.txt out.pdf|out.xlsx [penalty]");
                 return 2;
             }
+            // the accounting program calls from its UI thread, whose message loop gets what async calls post or throw
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Application.ThreadException += (s, e) => Console.WriteLine("ThreadException " + e.Exception.Message);
             var closed = new ManualResetEventSlim();
             report.GetType().GetEvent("ProcessingStateChanged").AddEventHandler(report, new ProcessingStateChangedEventHandler(s =>
             {
@@ -42,8 +45,19 @@ namespace HostExample
             }));
             report.GetType().GetEvent("ExceptionCaught").AddEventHandler(report, new ExceptionCaughtEventHandler((m, d) => Console.WriteLine("ExceptionCaught " + m.Trim())));
 
-            foreach (var line in File.ReadAllLines(args[1]).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")))
+            var user = new System.Windows.Forms.Timer { Interval = 500 };
+            var step = 0;
+            user.Tick += (s, e) => PlayUser(ref step, args[2], args.Length > 3 ? args[3] : "0");
+            user.Start();
+            var script = File.ReadAllLines(args[1]).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToList();
+            script.Add(kind == "c01" ? "SaveXlsxReport|" + args[2] : "DisplayReportView");
+            foreach (var line in script)
             {
+                if (line == script.Last())
+                {
+                    Application.DoEvents();
+                    Console.WriteLine("ProcessingState " + report.GetType().GetProperty("ProcessingState").GetValue(report));
+                }
                 try
                 {
                     Call(report, line);
@@ -53,20 +67,9 @@ namespace HostExample
                     Console.WriteLine(line + " -> " + (ex.InnerException ?? ex).Message);
                 }
             }
-            Console.WriteLine("ProcessingState " + report.GetType().GetProperty("ProcessingState").GetValue(report));
-            if (kind == "c01")
-            {
-                Call(report, "SaveXlsxReport|" + args[2]);
-                closed.Wait(TimeSpan.FromSeconds(60));
-                Console.WriteLine("saved " + args[2] + ": " + File.Exists(args[2]));
-                return 0;
-            }
-            var user = new System.Windows.Forms.Timer { Interval = 500 };
-            var step = 0;
-            user.Tick += (s, e) => PlayUser(ref step, args[2], args.Length > 3 ? args[3] : "0", user);
-            user.Start();
-            Call(report, "DisplayReportView");
             user.Stop();
+            for (var t = 0; kind == "c01" && t < 600 && !closed.IsSet; t++, Thread.Sleep(100)) Application.DoEvents();
+            Console.WriteLine("ProcessingState " + report.GetType().GetProperty("ProcessingState").GetValue(report) + ", " + args[2] + (File.Exists(args[2]) ? " saved" : " not saved"));
             return 0;
         }
 
@@ -86,7 +89,7 @@ namespace HostExample
         }
 
         /// <summary>One step of the screen's user a tick: answers the save dialog and message boxes, then works the form.</summary>
-        private static void PlayUser(ref int step, string pdfPath, string penalty, System.Windows.Forms.Timer user)
+        private static void PlayUser(ref int step, string pdfPath, string penalty)
         {
             var forms = Application.OpenForms.Cast<Form>().ToList();
             var view = forms.FirstOrDefault(f => f.Name.StartsWith("SST02"));
