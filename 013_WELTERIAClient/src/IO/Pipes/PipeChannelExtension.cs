@@ -7,7 +7,7 @@ namespace WELTERIA.Client.IO.Pipes
     public static class PipeChannelExtension
     {
         /// <summary>
-        /// Sends a handler's result over the pipe as a Status/Message pair.
+        /// Sends a handler's result over the pipe as a Status/Result pair.
         /// </summary>
         public static async Task SendMessageResponseAsync(
             this IPipeChannel pipeChannel,
@@ -16,7 +16,7 @@ namespace WELTERIA.Client.IO.Pipes
             ILog? log = null)
         {
             // On failure the status is the fail reason and the content is still sent as the
-            // message.
+            // result.
             if (messageResponse.IsFailure())
             {
                 log?.Error(
@@ -32,7 +32,7 @@ namespace WELTERIA.Client.IO.Pipes
                     new
                     {
                         Status = messageResponse.Headers.GetFailReason(),
-                        Message = messageResponse.Content
+                        Result = messageResponse.Content
                     });
             }
             else
@@ -43,7 +43,7 @@ namespace WELTERIA.Client.IO.Pipes
                     new
                     {
                         Status = "Ok",
-                        Message = messageResponse.Content
+                        Result = messageResponse.Content
                     });
             }
         }

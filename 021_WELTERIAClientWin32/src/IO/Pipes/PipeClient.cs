@@ -18,6 +18,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
 
         private readonly ILog _log;
         private readonly TaskCompletionSource<IPipeChannel> _connectedHostChannelTcs = new TaskCompletionSource<IPipeChannel>();
+        private bool _hostClosed;
         private Dictionary<string, Func<IJsonValue, CancellationToken, Task>> _messageHandlerLut = new Dictionary<string, Func<IJsonValue, CancellationToken, Task>>();
 
         public Task RunningTask { get; }
@@ -107,7 +108,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                             {
                                 try
                                 {
-                                    while (pipeClient.IsConnected)
+                                    while (pipeClient.IsConnected && !_hostClosed)
                                     {
                                         runCancellationToken.ThrowIfCancellationRequested();
 
@@ -164,6 +165,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                 else
                 {
                     _log.Debug("Receiving null message from host.");
+                    _hostClosed = true;
                 }
             }
             catch (ObjectDisposedException)

@@ -176,6 +176,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
         {
             private readonly ILog _log;
             private NamedPipeServerStream _pipeServer;
+            private bool _clientClosed;
 
             public int InstanceId { get; }
 
@@ -186,8 +187,8 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                 // Create a new pipe instance
                 _log.Debug("Creating new pipe instance...");
 
-                // Add access control
-                var pipeSecurity = ConfigurePipeSecurity();
+                // Add access control, where the platform has it (Mono has none)
+                var pipeSecurity = Type.GetType("Mono.Runtime") == null ? ConfigurePipeSecurity() : null;
 
                 _pipeServer = new NamedPipeServerStream(
                     pipeName,
@@ -216,7 +217,8 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                 try
                 {
                     _log.Debug("Waiting for client connection...");
-                    await _pipeServer.WaitForConnectionAsync(cancellationToken);
+                    // Mono's wait does not watch the token, so the token is watched beside it
+                    await _pipeServer.WaitForConnectionAsync(cancellationToken).WaitAsync(cancellationToken);
                     _log.Debug("Client connected.");
                 }
                 catch (OperationCanceledException)
@@ -245,7 +247,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                             {
                                 try
                                 {
-                                    while (_pipeServer.IsConnected)
+                                    while (_pipeServer.IsConnected && !_clientClosed)
                                     {
                                         cancellationToken.ThrowIfCancellationRequested();
 
@@ -336,6 +338,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                     else
                     {
                         _log.Debug("Receiving <null> from client.");
+                        _clientClosed = true;
                     }
                 }
                 catch (OperationCanceledException)
