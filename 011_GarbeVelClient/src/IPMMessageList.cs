@@ -59,9 +59,9 @@ namespace GarbeVel.Client
                 {
                     try
                     {
-                        // Each channel is opened straight from its URL; a failure in one channel
-                        // is logged and the next is still read.
-                        XmlTextReader reader = new XmlTextReader(channel);
+                        // Each channel is opened straight from its URL, and closed when left so its
+                        // connection is freed; a failure in one channel is logged and the next is still read.
+                        using XmlTextReader reader = new XmlTextReader(channel);
                         // XmlResolver is null on reader and document so no external DTDs or
                         // entities are fetched.
                         reader.XmlResolver = null;

@@ -612,7 +612,7 @@ namespace BRIRITOR.Utility.Zip
         /// </summary>
         public int PrepareZipFolder(string sourceFolder, string zipFilePath)
         {
-            return PrepareZipInternal(sourceFolder, "*.*", zipFilePath, false);
+            return PrepareZipInternal(sourceFolder, "*.*", zipFilePath, true);
         }
 
         /// <summary>

@@ -5,4 +5,5 @@ var port = args.Length > 0 ? int.Parse(args[0]) : 5080;
 var builder = WebApplication.CreateBuilder();
 builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
 var app = builder.Build();
+app.MapIpmFeeds();
 app.Run();
