@@ -152,7 +152,7 @@ namespace WELTERIA.ClientService
 
                     // Internet Domain
                     string domainSuffix = "." + IPGlobalProperties.GetIPGlobalProperties().DomainName;
-                    if (clientId.EndsWith(domainSuffix, StringComparison.CurrentCultureIgnoreCase))
+                    if (!clientId.EndsWith(domainSuffix, StringComparison.CurrentCultureIgnoreCase))
                     {
                         clientId += domainSuffix;
                     }

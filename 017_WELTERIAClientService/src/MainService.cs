@@ -25,8 +25,10 @@ namespace WELTERIA.ClientService
 
         protected override void OnStop()
         {
-            // Asks for ten more seconds so the control manager keeps waiting while Stop runs.
-            RequestAdditionalTime(10000);
+            // Asks for ten more seconds so the control manager keeps waiting while Stop runs (Mono's
+            // service host has no such request).
+            if (Type.GetType("Mono.Runtime") == null)
+                RequestAdditionalTime(10000);
 
             _clientService.Stop();
         }

@@ -7,4 +7,5 @@ builder.WebHost.UseUrls($"http://127.0.0.1:{port}");
 var app = builder.Build();
 app.MapSgGstGateway();
 app.MapPaymentGateway();
+app.MapWelteriaPlatform();
 app.Run();
