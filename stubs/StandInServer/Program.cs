@@ -8,4 +8,5 @@ var app = builder.Build();
 app.MapSgGstGateway();
 app.MapPaymentGateway();
 app.MapIpmFeeds();
+app.MapWelteriaPlatform();
 app.Run();
