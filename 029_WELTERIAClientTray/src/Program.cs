@@ -4,7 +4,6 @@ using WELTERIA.Client.Win32.IO.Pipes;
 using WELTERIA.ClientTray.Properties;
 using WELTERIA.Core;
 using WELTERIA.Core.Configuration;
-using WELTERIA.Core.Extensions;
 using WELTERIA.Core.Loggers;
 using System;
 using System.Configuration;
