@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using System.Threading.Tasks;
 
 using WELTERIA.Client.MessageHandlers;
-using WELTERIA.Client.Messages;
 using WELTERIA.Core;
 using WELTERIA.Core.Configuration;
 using WELTERIA.Core.Text;
@@ -68,8 +67,6 @@ public partial class VfpAppMessageHandler : AppMessageHandler {
         InstanceParamBuilder<IVfpListWriter> listParamBuilder = new("welteriaResponseList", (vfpContext, vfpMethodParam) => vfpContext.Response.WithList());
         ContextParamBuilder ctxtParamBuilder = new("welteriaMessageContext");
         ContextParamBuilder appCtxtParamBuilder = new("welteriaContext");
-        // These three builders are never passed to the convention list below, so parameters with
-        // these names are bound as ordinary request values, not system values.
         AppContextParamBuilder reqrCtxtParamBuilder = new();
         AppContextIdParamBuilder reqrCtxtIdParamBuilder = new();
         UserInfoParamBuilder usrInfoParamBuilder = new();
@@ -88,7 +85,8 @@ public partial class VfpAppMessageHandler : AppMessageHandler {
         // most one of them matches a given call.
         _callConventionArr = GetSupportedCallConventions(rpcMthdInfoList,
             logParamBuilder, rspnsFactoryParamBuilder, objParamBuilder, listParamBuilder,
-            ctxtParamBuilder, appCtxtParamBuilder, methodParamBuilder).ToArray();
+            ctxtParamBuilder, appCtxtParamBuilder, reqrCtxtParamBuilder, reqrCtxtIdParamBuilder,
+            usrInfoParamBuilder, methodParamBuilder).ToArray();
     }
 
     protected override void OnDispose(bool disposing) {

@@ -8,7 +8,8 @@ namespace WELTERIA.Client.VFP
     /// Ordered counterpart of VfpObject, holding only MapFrom-normalised values.
     /// </summary>
     internal class VfpList :
-        IVfpListWriter
+        IVfpListWriter,
+        IEnumerable
     {
         private List<object> _list = new List<object>();
 

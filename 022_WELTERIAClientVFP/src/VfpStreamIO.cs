@@ -194,14 +194,14 @@ namespace WELTERIA.Client.VFP
             public StreamUploadAction(IStreamIO streamIO, Stream streamToUpload)
             {
                 // The uploader owns the stream and disposes of it once the transfer is finished.
-                RunUploadTaskAsync(() => streamIO.InitUploadAsync(streamToUpload, disposeWhenTransferCompleted: true, cancellationToken: _cancellationSource.Token), _cancellationSource.Token);
+                RunUploadTaskAsync(() => streamIO.InitUploadAsync(streamToUpload, autoCloseStream: true, cancellationToken: _cancellationSource.Token), _cancellationSource.Token);
             }
 
             public StreamUploadAction(string streamingId, IStreamIO streamIO, Stream streamToUpload)
             {
                 // BindUploadStream is synchronous, so it is wrapped in a completed task to share
                 // one run path with Init.
-                RunUploadTaskAsync(() => Task.FromResult(streamIO.BindUploadStream(streamingId, streamToUpload, disposeWhenTransferCompleted: true, cancellationToken: _cancellationSource.Token)), _cancellationSource.Token);
+                RunUploadTaskAsync(() => Task.FromResult(streamIO.BindUploadStream(streamingId, streamToUpload, autoCloseStream: true, cancellationToken: _cancellationSource.Token)), _cancellationSource.Token);
             }
 
             public void Cancel()

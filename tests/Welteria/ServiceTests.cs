@@ -36,7 +36,7 @@ namespace Tests.Welteria
     /// The client service (017) against the platform's stand-in.
     /// </summary>
     [Collection("WELTERIAServicePipe")]
-    public class ServiceTests : IClassFixture<StandIn>, IDisposable
+    public partial class ServiceTests : IClassFixture<StandIn>, IDisposable
     {
         private const string Keys = @"SOFTWARE\Fabrikam\WELTERIA.ClientService";
         private static readonly string TestsDll = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Tests.dll");
