@@ -51,7 +51,8 @@ namespace Tests
         public void Dispose()
         {
             try { _process.Kill(); } catch (InvalidOperationException) { }
-            _process.Dispose();
+            // Under Mono the output pipe's handle may be closed already.
+            try { _process.Dispose(); } catch (IOException) { }
         }
     }
 }

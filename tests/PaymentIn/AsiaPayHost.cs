@@ -81,17 +81,8 @@ namespace Tests.PaymentIn
 
         public static void Click(Form form, string name) => ((Button)form.Controls.Find(name, true)[0]).PerformClick();
 
-        /// <summary>Runs a host session on its own UI thread, as the accounting app's main thread; fails if it hangs.</summary>
-        public static void OnUiThread(Action action)
-        {
-            Exception error = null;
-            var thread = new Thread(() => { try { action(); } catch (Exception e) { error = e; } });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "the host's call never returned");
-            if (error != null) throw new Exception(error.Message, error);
-        }
+        /// <summary>Runs a host session on the tests' UI thread, as the accounting app's main thread; fails if it hangs.</summary>
+        public static void OnUiThread(Action action) => UiThread.Run(action, TimeSpan.FromSeconds(60), "the host's call never returned");
 
         private sealed class Unsubscribe : IDisposable
         {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -10,36 +9,14 @@ using Xunit;
 namespace Tests.ReportsMY
 {
     /// <summary>
-    /// Plays the user of a review screen that a COM class shows modally: on a UI thread of its own, a
+    /// Plays the user of a review screen that a COM class shows modally: on the tests' UI thread, a
     /// timer answers the save dialog (with savePath) and message boxes, and runs the steps on the
     /// screen in turn, each until it returns true.
     /// </summary>
     internal static class ReviewScreen
     {
-        private static readonly BlockingCollection<Action> Work = new BlockingCollection<Action>();
-
-        /// <summary>One UI thread for all the screens, as in the host: Mono's forms don't take to a new thread each time.</summary>
-        static ReviewScreen()
-        {
-            var thread = new Thread(() => { foreach (var work in Work.GetConsumingEnumerable()) work(); }) { IsBackground = true };
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-        }
-
-        /// <summary>Runs the action on the UI thread and waits for it.</summary>
-        public static void Ui(Action action)
-        {
-            Exception error = null;
-            var done = new ManualResetEventSlim();
-            Work.Add(() =>
-            {
-                try { action(); }
-                catch (Exception ex) { error = ex; }
-                done.Set();
-            });
-            Assert.True(done.Wait(TimeSpan.FromSeconds(90)), "the review screen was not closed");
-            if (error != null) throw new Exception("on the UI thread", error);
-        }
+        /// <summary>Runs the action on the tests' UI thread and waits for it.</summary>
+        public static void Ui(Action action) => UiThread.Run(action, TimeSpan.FromSeconds(90), "the review screen was not closed");
 
         public static void Run(Action show, string savePath, params Func<Form, bool>[] steps) => Ui(() =>
         {

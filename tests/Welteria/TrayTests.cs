@@ -101,7 +101,10 @@ namespace Tests.Welteria
         private static Color Colour(Icon icon) => icon.ToBitmap().GetPixel(8, 8);
 
         [Fact]
-        public void Tray_follows_the_service_status_and_its_menu_connects_and_disconnects()
+        public void Tray_follows_the_service_status_and_its_menu_connects_and_disconnects() =>
+            UiThread.Run(TrayFollowsTheServiceStatus, TimeSpan.FromMinutes(3), "the tray test hung");
+
+        private void TrayFollowsTheServiceStatus()
         {
             StartService();
             var trayType = typeof(WELTERIA.ClientTray.Program).GetNestedType("TrayApp", BindingFlags.NonPublic);
@@ -138,6 +141,8 @@ namespace Tests.Welteria
             Assert.Equal(Colour(Resources.TrayIconInactive), Colour(icon.Icon));
             Field<ServiceControlConnector>(tray, "_serviceControl").Stop();
             ExpectLog("Stopped.");
+            // Mono's tray icon keeps a hidden form open; the UI thread goes on to other tests' screens.
+            icon.Dispose();
         }
 
         [Fact]
