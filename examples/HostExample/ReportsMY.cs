@@ -47,7 +47,7 @@ namespace HostExample
 
             var user = new System.Windows.Forms.Timer { Interval = 500 };
             var step = 0;
-            user.Tick += (s, e) => PlayUser(ref step, args[2], args.Length > 3 ? args[3] : "0");
+            user.Tick += (s, e) => PlayUser(ref step, Path.GetFullPath(args[2]), args.Length > 3 ? args[3] : "0");
             user.Start();
             var script = File.ReadAllLines(args[1]).Where(l => l.Trim().Length > 0 && !l.StartsWith("#")).ToList();
             script.Add(kind == "c01" ? "SaveXlsxReport|" + args[2] : "DisplayReportView");
