@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Threading;
+using Access.SG.GST.Core.Constants;
 using Access.SG.GST.JsonConverter;
 using Access.SG.GST.JsonConverter.Models;
 using Access.SG.GST.Submission;
@@ -38,7 +39,7 @@ namespace HostExample
             Console.WriteLine("submitted: BrowserLaunchStatus " + submitted.BrowserLaunchStatus + ", Message " + submitted.Message);
             var status = provider.GetGstSubmissionResponse();
             Print("status", status);
-            for (var i = 0; i < 60 && status.ReturnCode == 9 && submitted.BrowserLaunchStatus > 0; i++)
+            for (var i = 0; i < 60 && status.ReturnCode == (int)ReturnCodes.InProgress && submitted.BrowserLaunchStatus > 0; i++)
             {
                 Thread.Sleep(500);
                 status = provider.GetGstSubmissionResponse();

@@ -173,9 +173,8 @@ public static class WelteriaPlatform
         {
             var headers = request["headers"] as JsonObject ?? new JsonObject();
             var content = request["content"] as JsonObject ?? new JsonObject();
-            string? Header(string name) => headers.FirstOrDefault(h => h.Key.Equals(name, StringComparison.OrdinalIgnoreCase)).Value?.GetValue<string>();
-            if (Header("AppId") != "EInvoiceService") return Failure("Error", $"No application {Header("AppId")} on the platform.");
-            return Header("MethodName") switch
+            if (Text(headers, "AppId") != "EInvoiceService") return Failure("Error", $"No application {Text(headers, "AppId")} on the platform.");
+            return Text(headers, "MethodName") switch
             {
                 "GetReceivedDocuments" => GetReceivedDocuments(content),
                 "DownloadReceivedDocument" => DownloadReceivedDocument(content),
