@@ -5,10 +5,7 @@ public static class IpmFeeds
 {
     public static void MapIpmFeeds(this WebApplication app)
     {
-        // the files sit beside this source file (stubs/StandInServer/IpmFeeds), above the build output
-        var dir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (dir != null && !File.Exists(Path.Combine(dir.FullName, "IpmFeeds.cs"))) dir = dir.Parent;
-        var folder = Path.Combine(dir?.FullName ?? AppContext.BaseDirectory, "IpmFeeds");
+        var folder = Path.Combine(AppContext.BaseDirectory, "IpmFeeds");
         app.MapGet("/rss/ipm/{name}", (string name) =>
         {
             foreach (var (ext, type) in new[] { (".xml", "application/rss+xml"), (".json", "application/json") })
