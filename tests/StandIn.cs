@@ -8,19 +8,20 @@ using System.Threading;
 namespace Tests
 {
     /// <summary>Starts the stand-in server (stubs/StandInServer) on a free loopback port for a test class.</summary>
-    public sealed class StandIn : IDisposable
+    public class StandIn : IDisposable
     {
         private readonly Process _process;
 
         public int Port { get; }
         public string BaseUrl => $"http://127.0.0.1:{Port}/";
 
-        public StandIn()
+        public StandIn() : this(FreePort())
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
+        }
+
+        protected StandIn(int port)
+        {
+            Port = port;
             var dll = Path.Combine(RepoRoot, "stubs", "StandInServer", "bin", Configuration, "net10.0", "StandInServer.dll");
             _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port}") { UseShellExecute = false, RedirectStandardOutput = true });
             _process.OutputDataReceived += (s, e) => { };
@@ -34,6 +35,15 @@ namespace Tests
                 catch (SocketException) { Thread.Sleep(100); }
             }
             throw new TimeoutException("the stand-in server did not start: " + dll);
+        }
+
+        private static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
         }
 
         public static string RepoRoot

@@ -3,8 +3,6 @@ using System.Configuration;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -88,34 +86,12 @@ namespace Tests.Ipm
         }
 
         /// <summary>Starts the stand-in server on the port that the tests' IpmUrlTransform setting points the feed host at.</summary>
-        public sealed class FeedHost : IDisposable
+        public sealed class FeedHost : StandIn
         {
-            private readonly Process _process;
-
             public DateTime Started { get; } = DateTime.Now.AddSeconds(-1);
 
-            public FeedHost()
+            public FeedHost() : base(new Uri(Regex.Match(ConfigurationManager.AppSettings["IpmUrlTransform"], @"http://127\.0\.0\.1:\d+").Value).Port)
             {
-                var port = new Uri(Regex.Match(ConfigurationManager.AppSettings["IpmUrlTransform"], @"http://127\.0\.0\.1:\d+").Value).Port;
-                var configuration = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\')).Parent.Name;
-                var dll = Path.Combine(StandIn.RepoRoot, "stubs", "StandInServer", "bin", configuration, "net10.0", "StandInServer.dll");
-                _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {port}") { UseShellExecute = false, RedirectStandardOutput = true });
-                _process.BeginOutputReadLine();
-                for (var i = 0; i < 300; i++)
-                {
-                    try
-                    {
-                        using (var client = new TcpClient()) { client.Connect(IPAddress.Loopback, port); return; }
-                    }
-                    catch (SocketException) { Thread.Sleep(100); }
-                }
-                throw new TimeoutException("the stand-in server did not start: " + dll);
-            }
-
-            public void Dispose()
-            {
-                try { _process.Kill(); } catch (InvalidOperationException) { }
-                _process.Dispose();
             }
         }
     }
