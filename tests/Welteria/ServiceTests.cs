@@ -24,18 +24,8 @@ using Xunit;
 namespace Tests.Welteria
 {
     /// <summary>
-    /// Tests that use the service's pipe WELTERIAServicePipe. They run alone: beside the suite's WinForms
-    /// tests, their load makes Mono's X11 driver crash now and then.
-    /// </summary>
-    [CollectionDefinition("WELTERIAServicePipe", DisableParallelization = true)]
-    public class WelteriaServicePipe
-    {
-    }
-
-    /// <summary>
     /// The client service (017) against the platform's stand-in.
     /// </summary>
-    [Collection("WELTERIAServicePipe")]
     public partial class ServiceTests : IClassFixture<StandIn>, IDisposable
     {
         private const string Keys = @"SOFTWARE\Fabrikam\WELTERIA.ClientService";

@@ -22,7 +22,6 @@ namespace Tests.Welteria
     /// <summary>
     /// The tray app (029) beside the client service (017) on the service's pipe.
     /// </summary>
-    [Collection("WELTERIAServicePipe")]
     public class TrayTests : IClassFixture<StandIn>, IDisposable
     {
         private readonly string _platform;
