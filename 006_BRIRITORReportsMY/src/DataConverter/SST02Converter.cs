@@ -558,7 +558,7 @@ namespace BRIRITOR.Reports.MY.DataConverter
         /// A positive quantity is multiplied by 25, so 4 gives 100. Zero or a negative number is
         /// returned unchanged, so -2 gives -2.
         /// </summary>
-        private decimal Formula11dTotal(decimal total)
+        public static decimal Formula11dTotal(decimal total)
         {
             if (total > 0) total *= 25;
             return MathUtils.RoundingDefault(total);
