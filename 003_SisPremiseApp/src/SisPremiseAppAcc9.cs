@@ -53,8 +53,7 @@ namespace SisPremiseApp
             try
             {
                 // The alerts run only for an app whose init found a license.
-                if (string.IsNullOrEmpty(ProductSno))
-                    throw new MethodErrorException((int)ErrorCode.NoLicenseFound, "No valid license found.");
+                EnsureLicensed();
 
 
                 

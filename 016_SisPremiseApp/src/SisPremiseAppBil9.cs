@@ -798,8 +798,7 @@ namespace SisPremiseApp
             try
             {
                 // The alerts run only for an app whose init found a license.
-                if (string.IsNullOrEmpty(ProductSno))
-                    throw new MethodErrorException((int)ErrorCode.NoLicenseFound, "No valid license found.");
+                EnsureLicensed();
 
                 //get BRIRITOR input json parameter
                 JsonObject jb = (JsonObject)JsonConvert.Import(args.Trim());

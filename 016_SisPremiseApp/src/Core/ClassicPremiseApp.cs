@@ -43,6 +43,13 @@ public abstract class ClassicPremiseApp : PremiseApp
 		get { return _productSno; }
 	}
 
+	/// <summary>Throws unless an init of this app found a license.</summary>
+	protected void EnsureLicensed()
+	{
+		if (string.IsNullOrEmpty(_productSno))
+			throw new MethodErrorException((int)ErrorCode.NoLicenseFound, "No valid license found.");
+	}
+
 	Version _version = new Version(1, 0, 0, 0);
 	public override Version Version
 	{
