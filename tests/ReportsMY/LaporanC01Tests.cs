@@ -62,26 +62,10 @@ namespace Tests.ReportsMY
                 Assert.Equal("||02/04/2024 / IS-1|||||||180|900||||", Row(16));
                 Assert.Equal("||Jumlah PVC|||190|950|50|275.56|180|900|5|25|155|800.56", Row(18));
                 Assert.Equal("2|INK|Ink|20|300||||||||||", Row(20));
+                Assert.Equal("||Jumlah INK|||40|600|0|0|30|450|0|0|30|450", Row(23));      // GRN-1 in both lists counts once, as local
                 Assert.Equal("||Jumlah Besar|120|800|230|1550|50|275.56|210|1350|5|25|185|1250.56", Row(25));
             }
             Assert.Equal(new List<ReportGeneratorState> { ReportGeneratorState.Processing, ReportGeneratorState.ExcelCompleted }, states);
-        }
-
-        [Fact]
-        public async Task Convert_TotalsAndBalancesEachItem()
-        {
-            var m = await new LaporanC01Converter().Convert(Data());
-
-            var pvc = m.ItemEntryDetails[0];
-            Assert.Equal(new[] { "PIN-1", "PIN-2", "PCN-1", "IS-1", "DO-1" }, pvc.SourceEntries.Select(e => e.TransactionLabel));
-            Assert.Equal((190m, 950m), (pvc.TotalLocalPurchaseQty, pvc.TotalLocalPurchaseValue));
-            Assert.Equal((50m, 275.56m), (pvc.TotalImportPurchaseQty, pvc.TotalImportPurchaseValue));
-            Assert.Equal((180m, 900m, 5m, 25m), (pvc.TotalUsedByManufacturerQty, pvc.TotalUsedByManufacturerValue, pvc.TotalUsedByOthersQty, pvc.TotalUsedByOthersValue));
-            Assert.Equal((155m, 800.56m), (pvc.BalanceQty, pvc.BalanceValue));
-            var ink = m.ItemEntryDetails[1];
-            Assert.Equal((40m, 0m), (ink.TotalLocalPurchaseQty, ink.TotalImportPurchaseQty));
-            Assert.Equal((30m, 450m), (ink.BalanceQty, ink.BalanceValue));
-            Assert.Equal((120m, 230m, 185m, 1250.56m), (m.GrandTotalOpenQty, m.GrandTotalLocalPurchaseQty, m.GrandTotalBalanceQty, m.GrandTotalBalanceValue));
         }
 
         [Fact]

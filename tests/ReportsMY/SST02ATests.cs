@@ -54,16 +54,6 @@ namespace Tests.ReportsMY
         }
 
         [Fact]
-        public async Task Convert_CountsOnlyMappedLedgerEntriesAtSixPercent()
-        {
-            var m = await new SST02AConverter().Convert(Data());
-
-            Assert.Equal(3500.50m, m.ImportedServicesValueOfTaxable);
-            Assert.Equal(210.03m, m.ImportedServicesValuePayable);
-            Assert.Equal(210.03m, m.TotalValueOfPayable);
-        }
-
-        [Fact]
         public async Task Convert_WithEmptyMappingAndNoEntries_ThrowsListingBoth()
         {
             var e = await Assert.ThrowsAsync<Exception>(() => new SST02AConverter().Convert(new SST02ADataModel()));

@@ -64,7 +64,7 @@ namespace Tests.ReportsMY
         }
 
         [Fact]
-        public async Task SalesReturn_TaxRateBucketsDeductionsAndExemptions()
+        public async Task SalesReturn_TaxRateBucketsDeductionsExemptionsAndPartB1ByTariffCode()
         {
             var m = await new SST02Converter().Convert(Data("W10-SALES"));
 
@@ -81,6 +81,12 @@ namespace Tests.ReportsMY
             Assert.Equal((400m, 800m, 80m), (m.LiterQty, m.LiterTaxSales, m.LiterTaxPayable)); // net of the credit note
             Assert.Equal(4000m, m.ExemptedTax18b1);
             Assert.Equal(2200m, m.ExemptedTax19);            // purchases less purchase credit notes
+
+            // part B1: sales and ledger lines grouped by tariff code
+            Assert.Equal(new[] { "2202.10", "3304.99" }, m.PartB1.Select(b => b.Code));
+            var drinks = m.PartB1[0];
+            Assert.Equal((1000m, 300m), (drinks.ValueofTaxableGoodsSold, drinks.ValueofGoodsForOwnUsed));
+            Assert.Equal((3000m, 300m, 0m, 3300m), (m.TotalValueofTaxableGoodsSold, m.TotalValueofGoodsForOwnUsed, m.TotalTaxableService, m.TotalNetTotal));
         }
 
         [Fact]
@@ -108,17 +114,6 @@ namespace Tests.ReportsMY
             Assert.True(pdf.Checked("service_tax"));
             Assert.False(pdf.Checked("sales_tax"));
             Assert.Equal("W10-SERVICE", pdf.Text("No SST02"));
-        }
-
-        [Fact]
-        public async Task PartB1_GroupsSalesAndLedgerLinesByTariffCode()
-        {
-            var m = await new SST02Converter().Convert(Data("W10-SALES"));
-
-            Assert.Equal(new[] { "2202.10", "3304.99" }, m.PartB1.Select(b => b.Code));
-            var drinks = m.PartB1[0];
-            Assert.Equal((1000m, 300m), (drinks.ValueofTaxableGoodsSold, drinks.ValueofGoodsForOwnUsed));
-            Assert.Equal((3000m, 300m, 0m, 3300m), (m.TotalValueofTaxableGoodsSold, m.TotalValueofGoodsForOwnUsed, m.TotalTaxableService, m.TotalNetTotal));
         }
 
         [Fact]
