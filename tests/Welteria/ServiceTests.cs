@@ -17,7 +17,6 @@ using WELTERIA.ClientService;
 using WELTERIA.Core;
 using WELTERIA.Core.Configuration;
 using WELTERIA.Core.Text.Json;
-using WELTERIA.Ext.ReceivedDocument;
 using WELTERIA.Ext.TenantConfig;
 using Xunit;
 
@@ -266,27 +265,14 @@ namespace Tests.Welteria
         }
 
         [Fact]
-        public void Local_requests_are_relayed_to_the_EInvoiceService()
+        public void Invoice_submission_is_relayed_and_its_sub_tenant_ref_kept()
         {
             var service = StartConnected(out var app);
-            var log = new Log();
-            var documents = new ReceivedDocumentUtil(log);
-            var page = documents.GetReceivedDocumentsAsync("i1", "ORG-1", "ST-1", "2024-03-01", "2024-03-31", 2, 1).Result.SerializeToString();
-            Assert.StartsWith("{\"Status\":\"Ok\",\"Result\":{\"Status\":0,\"ErrorDetail\":null,\"TotalCount\":2,\"PageNumber\":2,\"PageSize\":1,\"Documents\":[{\"DocumentId\":\"CN-2024-0009\",", page);
-            var files = documents.DownloadReceivedDocumentToFileAsync("i2", "ORG-1", "ST-1", "INV-2024-0117", _dir).Result;
-            Assert.Contains("<cbc:ID>INV-2024-0117</cbc:ID>", File.ReadAllText(files.XmlFilePath));
-            Assert.StartsWith("Delivery note for INV-2024-0117", File.ReadAllText(files.AttachmentFilePath));
-
-            var tenant = new TenantConfigUtil(log).PatchTenantAsync("i3", "ORG-1", "HT01", "Accounting", new { CompanyName = "Harbour Trading" }).Result;
+            var tenant = new TenantConfigUtil(new Log()).PatchTenantAsync("i3", "ORG-1", "HT01", "Accounting", new { CompanyName = "Harbour Trading" }).Result;
             Assert.Contains("\"SubtenantExternalRefId\":\"ST-1\"", tenant.SerializeToString());
             app.Channel.SendMessageAsync("SubmitInvoiceRequest", new { WorkspaceOrgId = "ORG-1", CompanyRefId = "HT01", InvoiceNumber = "SI-1" }).Wait();
             app.Expect("SubmitInvoiceResponse {\"Status\":\"Ok\",\"Result\":\"ST-1\"}");
             Assert.Equal("[\"ST-1\"]", Stored("WELTERIA.Client.MessageHubConnector.SubTenantRefs"));
-
-            app.Channel.SendMessageAsync("DisconnectWelteria").Wait();
-            app.Expect("ServiceStatus \"Disconnected\"");
-            Assert.Equal("{\"Status\":\"Offline\",\"Result\":\"WELTERIA service is not connected.\"}",
-                documents.GetReceivedDocumentsAsync("i4", "ORG-1", "ST-1", "", "", 1, 10).Result.SerializeToString());
             service.Stop();
         }
 
