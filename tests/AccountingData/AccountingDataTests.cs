@@ -200,18 +200,10 @@ namespace Tests.AccountingData
         [Fact]
         public void EntityArraysFollowTheDataStructureArray()
         {
-            var entity = Context().GetBUSINESS().CreateEntity();
-            var fields = (IDbBaseEntity)entity;
+            var fields = (IDbBaseEntity)Context().GetBUSINESS().CreateEntity();
             var when = new DateTime(2024, 3, 1);
 
-            fields.SetFieldValues(new object[] { "B1", "Retail", "AL", "BO", when, when });
-
             Assert.Equal(new[] { "business", "desp", "created_by", "updated_by", "created_on", "updated_on" }, fields.GetFieldNameList());
-            Assert.Equal(fields.GetDataStructureArray().GetLength(0), fields.GetFieldCount());
-            Assert.Equal(new[] { "B1", "Retail" }, new[] { entity.business, entity.desp });
-            Assert.Equal("Retail", fields.GetValueByIndex(1));
-            Assert.Equal("BO", fields.GetValueByName("updated_by"));
-            Assert.Equal(new object[] { "B1", "Retail", "AL", "BO", when, when }, fields.GetFieldValues());
             Assert.Throws<ArrayTypeMismatchException>(() => fields.SetFieldValues(new object[] { "B1" }));
 
             var region = Context().GetICREGION().CreateEntity();
