@@ -23,9 +23,11 @@ namespace Tests
         {
             Port = port;
             var dll = Path.Combine(RepoRoot, "stubs", "StandInServer", "bin", Configuration, "net10.0", "StandInServer.dll");
-            _process = Process.Start(new ProcessStartInfo("dotnet", $"\"{dll}\" {Port}") { UseShellExecute = false, RedirectStandardOutput = true });
-            _process.OutputDataReceived += (s, e) => { };
-            _process.BeginOutputReadLine();
+            // No redirected output: under Mono a redirected pipe's handle was closed twice, once behind another
+            // stream's back. The server writes its warnings and errors to the test run's output.
+            var start = new ProcessStartInfo("dotnet", $"\"{dll}\" {Port}") { UseShellExecute = false };
+            start.EnvironmentVariables["Logging__LogLevel__Default"] = "Warning";
+            _process = Process.Start(start);
             for (var i = 0; i < 300; i++)
             {
                 try
@@ -61,8 +63,7 @@ namespace Tests
         public void Dispose()
         {
             try { _process.Kill(); } catch (InvalidOperationException) { }
-            // Under Mono the output pipe's handle may be closed already.
-            try { _process.Dispose(); } catch (IOException) { }
+            _process.Dispose();
         }
     }
 }
