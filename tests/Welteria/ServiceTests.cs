@@ -44,6 +44,7 @@ namespace Tests.Welteria
         {
             _service?.Stop();
             Directory.Delete(_dir, true);
+            PipeHandles.FinalizeSockets();
         }
 
         /// <summary>An application the service's handlers serve, loaded from the handler source.</summary>

@@ -49,6 +49,7 @@ namespace Tests.Welteria
         {
             _service?.Stop();
             Directory.Delete(_dir, true);
+            PipeHandles.FinalizeSockets();
         }
 
         private void StartService()
