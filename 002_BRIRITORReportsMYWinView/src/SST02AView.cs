@@ -416,6 +416,7 @@ namespace BRIRITOR.Reports.MY.WinView
             _model.Email = uxTextboxEmail.Text;
             // The description is taken again because the user may have picked a different state
             // since the form was loaded.
+            _model.State = Convert.ToString(uxComboBoxState.SelectedValue);
             _model.StateDesc = uxComboBoxState.Text;
             _model.TickImportedServ = checkImportedServ.Checked;
             _model.TickOthers = uxCheckboxOthers.Checked;
