@@ -76,6 +76,7 @@ namespace SisPremiseApp
             catch (Exception ex)
             {
                 ErrorStatus = ex.Message;
+                throw;
                
             }
         }
@@ -270,6 +271,7 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<Customer> GetCustomerListing(string companyId, string codeOrName, string statusList, string customerId, int pageNumber, int pageSize)
         {
+            ValidateCompanyUser(companyId);
             GetCustomerListingResult r = (GetCustomerListingResult)this.CallVfpMethod<GetCustomerListingResult>(
                    "GetCustomerListing", companyId, codeOrName, statusList, customerId, pageNumber, pageSize);
             return r.CustArr;
@@ -277,6 +279,7 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<CustomerDetails> GetCustomerDetail(string companyId, string codeOrName, string statusList, string customerId)
         {
+            ValidateCompanyUser(companyId);
             GetCustomerDetailResult r = (GetCustomerDetailResult)this.CallVfpMethod<GetCustomerDetailResult>(
                   "GetCustomerDetail", companyId, codeOrName, statusList, customerId);
             return r.CustDetArr;
