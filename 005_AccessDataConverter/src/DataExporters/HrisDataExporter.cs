@@ -273,7 +273,7 @@ namespace AccessDataConverter.DataExporters
             /// </summary>
             private static string ProcessValue(string value, IEnumerable<ValueProcessor> valueProcessors)
             {
-                return valueProcessors?.Aggregate(value, (v, vp) => vp.Process(v)) ?? value;
+                return valueProcessors != null ? valueProcessors.Aggregate(value, (v, vp) => vp.Process(v)) : value;
             }
 
             #endregion
