@@ -120,7 +120,8 @@ namespace AccessDataConverter.DataImporters
 
                     }
                 }
-                // If the file is empty, resultData is still null and this line throws.
+                // If the file is empty, resultData is still null and the file is skipped.
+                if (resultData == null) continue;
                 log.Debug($"Successfully imported {resultData.Rows.Count} {(resultData.Rows.Count > 1 ? "rows" : "row")}.");
                 yield return resultData;
             }
