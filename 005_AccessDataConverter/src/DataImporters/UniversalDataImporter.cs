@@ -103,6 +103,16 @@ namespace AccessDataConverter.DataImporters
                             resultData.Rows.AddRow(line);
                         }
                     }
+                    // An empty file still gives a table with the profile's columns and no rows.
+                    if (resultData == null)
+                    {
+                        resultData = new TabulatedData(System.IO.Path.GetFileName(importFile));
+                        for (int i = 0; i < this._profile.Fields.Count; i++)
+                        {
+                            var column = resultData.Columns.AddColumn(typeof(string));
+                            foreach (string name in this._profile.Fields[i].Names) column.AddName(name);
+                        }
+                    }
                 }
                 else
                 {
@@ -173,7 +183,7 @@ namespace AccessDataConverter.DataImporters
 
             }
 
-            // With a header but an empty file, resultData is null and this line throws.
+            // With a header but an empty file, resultData holds only the profile's columns.
             log.Debug($"Successfully imported {resultData.Rows.Count} {(resultData.Rows.Count > 1 ? "rows" : "row")}.");
 
             yield return resultData;
