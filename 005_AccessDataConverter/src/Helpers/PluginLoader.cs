@@ -61,11 +61,9 @@ namespace AccessDataConverter.Helpers
             {
                 Type proxyType = typeof(AssemblyProxy);
                 AssemblyProxy proxy = (AssemblyProxy)tempDomain.CreateInstanceAndUnwrap(proxyType.Assembly.FullName, proxyType.FullName);
-                Assembly asm = proxy.LoadFile(assemblyFilepath);
-
-                // The check must finish before the finally unloads the domain, because the
-                // returned assembly belongs to it.
-                return asm.EnumerateImplementedTypes<T>().Any();
+                // The check runs inside the temporary domain, so the assembly never enters the
+                // caller's domain and is released when the finally unloads it.
+                return proxy.ContainsImplementedType(assemblyFilepath, typeof(T));
             }
             finally
             {
@@ -82,6 +80,12 @@ namespace AccessDataConverter.Helpers
             public Assembly LoadFile(string assemblyFilepath)
             {
                 return Assembly.LoadFile(assemblyFilepath);
+            }
+
+            public bool ContainsImplementedType(string assemblyFilepath, Type targetType)
+            {
+                Assembly asm = Assembly.LoadFile(assemblyFilepath);
+                return asm.ExportedTypes.Any(type => type.IsClass && targetType.IsAssignableFrom(type));
             }
         }
     }
