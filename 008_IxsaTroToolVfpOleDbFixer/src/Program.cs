@@ -435,7 +435,7 @@ namespace IxsaTro.Tool.VfpOleDbFixer
                             }
                         }
                     }
-                    catch { }
+                    catch { throw; }
                 }
             }
 
