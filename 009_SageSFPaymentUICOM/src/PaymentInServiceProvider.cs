@@ -49,9 +49,8 @@ namespace Sage.SF.Payment.UI.COM
         {
             return _exceptionSentinel.Guard<PaymentInServiceClient>(() => {
                 var dispatcher = Dispatcher.CurrentDispatcher;
-                // This passes the process handle, unlike AccountSetup, which passes the main
-                // window handle.
-                var mainWindow = Process.GetCurrentProcess().Handle;
+                // This passes the main window handle, as AccountSetup does.
+                var mainWindow = Process.GetCurrentProcess().MainWindowHandle;
                 // The cast accepts only CompanyInfo objects created by this library.
                 var client = _serviceProvider.OnboardClient(_persistentStore, ((Models.CompanyInfo)company).CreateInfo(), primaryCountry, defaultLanguage, mainWindow, dispatcher);
                 return client != null ? new PaymentInServiceClient(client, _exceptionSentinel) : null;
