@@ -73,11 +73,10 @@ namespace GarbeVel.Client
                             xmlDoc.Load(reader);
                             Logger.WriteLine($"[IPMMessageList] XML content: {xmlDoc.OuterXml}");
 
-                            // A document without rss or rss/channel ends the whole refresh, not
-                            // just this channel; the lines after the loop do not run, so Status
-                            // stays Retrieving.
-                            XmlElement rootNode = xmlDoc["rss"]; if (rootNode == null) return;
-                            XmlElement channelNode = rootNode["channel"]; if (channelNode == null) return;
+                            // A document without rss or rss/channel ends only this channel; the
+                            // next channel is still read.
+                            XmlElement rootNode = xmlDoc["rss"]; if (rootNode == null) break;
+                            XmlElement channelNode = rootNode["channel"]; if (channelNode == null) break;
 
                             foreach (XmlNode node in channelNode.ChildNodes)
                             {

@@ -58,12 +58,10 @@ namespace Tests.Ipm
         }
 
         [Fact]
-        public void AMissingChannelIsSkippedButOneThatIsNotRssEndsTheRetrieval()
+        public void AMissingChannelOrOneThatIsNotRssIsSkipped()
         {
             Assert.Equal(1, Retrieve("missing", "updates").MessageCount);
-            var list = Retrieve("atom", "news");
-            Assert.Equal(0, list.MessageCount);
-            Assert.Null(list.HashId);
+            Assert.Equal(2, Retrieve("atom", "news").MessageCount);
         }
 
         [Fact]
