@@ -10,17 +10,17 @@ namespace IRAS.GST.Submission.Extensions
         public static async Task<string> GetResultAsync(this Task<HttpResponseMessage> responseTask)
         {
             // Disposing the response releases the connection even when the status check throws.
-            using (var response = await responseTask)
+            using (var response = await responseTask.ConfigureAwait(false))
             {
-                await response.EnsureSuccessCodeAsync();
-                return await response.Content.ReadAsStringAsync();
+                await response.EnsureSuccessCodeAsync().ConfigureAwait(false);
+                return await response.Content.ReadAsStringAsync().ConfigureAwait(false);
             }
         }
 
         public static async Task<TResult> GetResultAsync<TResult>(this Task<HttpResponseMessage> responseTask)
         {
             // An empty or "null" body deserializes to null or default rather than throwing.
-            return JsonConvert.DeserializeObject<TResult>(await responseTask.GetResultAsync());
+            return JsonConvert.DeserializeObject<TResult>(await responseTask.GetResultAsync().ConfigureAwait(false));
         }
 
         public static Task EnsureSuccessCodeAsync(this HttpResponseMessage response)
