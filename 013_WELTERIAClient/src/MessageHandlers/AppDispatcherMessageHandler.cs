@@ -85,6 +85,8 @@ namespace WELTERIA.Client.MessageHandlers
                 }
                 _messageHandlerLut.Clear();
             }
+
+            base.OnDispose(disposing);
         }
 
         #endregion
