@@ -45,7 +45,7 @@ namespace WELTERIA.Client.MessageHandlers
 
             #region <Public Members...>
 
-            public Task<IJsonValue> InvokeAsync(object app, JsonObject jsonParams)
+            public async Task<IJsonValue> InvokeAsync(object app, JsonObject jsonParams)
             {
                 // Parameters are filled by name from the JSON object, so JSON field order does not
                 // matter.
@@ -53,9 +53,18 @@ namespace WELTERIA.Client.MessageHandlers
                     .Select(p => jsonParams.GetValueOrDefault(p.Name).MapTo(p.ParameterType))
                     .ToArray();
 
-                // The method runs synchronously; a returned value is only wrapped in a completed
-                // task.
-                return Task.FromResult(MethodInfo.Invoke(app, methodParams).ToJsonValue());
+                // A returned task is awaited and its result, if any, is used as the returned
+                // value.
+                var result = MethodInfo.Invoke(app, methodParams);
+                if (result is Task task)
+                {
+                    await task;
+                    var returnType = MethodInfo.ReturnType;
+                    result = returnType.IsGenericType && returnType.GetGenericTypeDefinition() == typeof(Task<>)
+                        ? task.GetType().GetProperty("Result")?.GetValue(task)
+                        : null;
+                }
+                return result.ToJsonValue();
             }
 
             #endregion
