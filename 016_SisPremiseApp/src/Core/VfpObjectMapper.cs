@@ -70,8 +70,8 @@ public class VfpObjectMapper
 		try
 		{
 			// If the "Length" property is absent or fails, the count stays at int.MaxValue and the
-			// loop below runs until an indexed read throws; the outer catch then ends the loop and
-			// keeps what was read so far.
+			// loop below runs until an indexed read throws or a nested list comes back empty; the
+			// outer catch then ends the loop and keeps what was read so far.
 			int cnt = int.MaxValue;  // default to max count, for list subtype
 			try
 			{
@@ -94,6 +94,9 @@ public class VfpObjectMapper
 						// the inner call sees indexes {0:row} and reads (row, 1..n).
 						indexes[lastIdxPos] = arrIdx;
 						object vfpListVal = MapList(subType, vfpBaseObj, propName, indexes);
+						// With no known count, an empty nested read marks the end of this dimension.
+						if (cnt == int.MaxValue && (vfpListVal == null || ((IList)vfpListVal).Count == 0))
+							break;
 						if (vfpListVal != null)
 							targetList.Add(vfpListVal);
 					}
@@ -243,6 +246,9 @@ public class VfpObjectMapper
 				cnt = (int)(baseVfpObjType.InvokeMember(propName + "Length", BindingFlags.GetProperty, null, vfpBaseObj, null));
 			}
 			catch { }
+			// With no fields to read and no row count, nothing could end the row loop.
+			if (fieldInfos.Count == 0 && cnt == int.MaxValue)
+				cnt = 0;
 			object[] argIndices = new object[2];  // first index is row, second index is columnIndex
 			for (int i = 1; i <= cnt; ++i)
 			{ // first index.  Loop over rows in cursor
@@ -283,6 +289,9 @@ public class VfpObjectMapper
 		// Crawl class properties, 
 		foreach (PropertyInfo propInfo in properties)
 		{
+			// Properties without a setter cannot be mapped.
+			if (!propInfo.CanWrite)
+				continue;
 			// Get attributes
 			object[] tableAttrs = propInfo.GetCustomAttributes(typeof(VfpTableAttribute), true);
 			// Table attributes win over the IList check, since a table property is itself a list
@@ -326,19 +335,20 @@ public class VfpObjectMapper
 			case TypeCode.Empty:
 				return null;
 			case TypeCode.Object:
-				// For an object-typed target with a COM value, the value is mapped onto its own
-				// runtime type; a null value throws here at GetType.
+				// For an object-typed target, the value is kept as it is; a null value throws
+				// here at GetType.
 				if (targetValueType == typeof(object))
 				{
 					// System.Object.
 					// This could be an embedded COM type (i.e. another COM Object).
-					// In that case, try to determine Type from VFP object, if possible.
+					// In that case, no target type is known, so the COM object is kept.
 					Type typ = vfpValue.GetType();
 					if (typ.FullName == "System.__ComObject")
 					{
-						// COM type.  Try to map.
-						return ConvertVfpValue(typ, vfpValue);
+						// COM type.  Keep the object as is.
+						return vfpValue;
 					}
+					return vfpValue;
 				}
 				// Every other Object-coded type, including DBNull and nested classes, is treated
 				// as a nested VFP object and mapped property by property.
