@@ -817,6 +817,7 @@ namespace SisPremiseApp
             catch (Exception exc)
             {
                 exc_msg = exc.Message;
+                throw;
             }
         }
 
@@ -1129,6 +1130,7 @@ namespace SisPremiseApp
         [SisPremiseCallable]
         public List<StkTOver> GetStockTurnOverComparison(string companyId, string category, string group, string brand)
         {
+            ValidateCompanyUser(companyId);
             return this.CallVfpMethod<GetStockTurnOverComparisonResult>("GetStockTurnOverComparison", companyId, category, group, brand).StkTOverArr;
         }
 
@@ -1145,6 +1147,8 @@ namespace SisPremiseApp
         {
             bool Result = false;
 
+            ValidateCompanyUser(alerts.companyId);
+
             CheckAlertUsers result = this.CallVfpMethod<CheckAlertUsers>("SetUserAlertsConfig", alerts);
             if (!result.AlertUser)
             {
@@ -1156,6 +1160,7 @@ namespace SisPremiseApp
         [SisPremiseCallable]
         public List<SalesAmountList> GetSalesBusinessDashboard(string companyId, int type, string asOnDate, string customerId, string ItemId)
         {
+            ValidateCompanyUser(companyId);
             return this.CallVfpMethod<SalesAmountListResult>("GetSalesAmount", companyId, type, asOnDate, customerId, ItemId).Sales;
         }
 
