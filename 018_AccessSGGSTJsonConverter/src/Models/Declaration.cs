@@ -24,21 +24,20 @@ namespace Access.SG.GST.JsonConverter.Models
         public bool DeclareIncRtnFalseInfoChk { get; set; }
 
         /// <summary>
-        /// AllowEmptyStrings true lets an empty string pass Required, and StringLength accepts it
-        /// too, but the regular expression needs at least one character, so an empty value still
-        /// fails there.
+        /// AllowEmptyStrings false makes an empty string fail Required; StringLength and the
+        /// regular expression both skip empty values, so Required is what rejects them.
         /// </summary>
-        [Required(AllowEmptyStrings = true, ErrorMessage = "{0} is mandatory.")]
+        [Required(AllowEmptyStrings = false, ErrorMessage = "{0} is mandatory.")]
         [RegularExpression("^[a-zA-Z0-9'@#()\\-,./&+_%$\\s]+$", ErrorMessage = "Special character not allowed.")]
         [StringLength(60, ErrorMessage = "The {0} value cannot exceed {1} characters.")]
         public string DeclarantDesgtn { get; set; }
 
-        [Required(AllowEmptyStrings = true, ErrorMessage = "{0} is mandatory.")]
+        [Required(AllowEmptyStrings = false, ErrorMessage = "{0} is mandatory.")]
         [RegularExpression("^[a-zA-Z0-9'@#()\\-,./&+_%$\\s]+$", ErrorMessage = "Special character not allowed.")]
         [StringLength(100, ErrorMessage = "The {0} value cannot exceed {1} characters.")]
         public string ContactPerson { get; set; }
 
-        [Required(AllowEmptyStrings = true, ErrorMessage = "{0} is mandatory.")]
+        [Required(AllowEmptyStrings = false, ErrorMessage = "{0} is mandatory.")]
         [RegularExpression("^[a-zA-Z0-9'@#()\\-,./&+_%$\\s]+$", ErrorMessage = "Special character not allowed.")]
         [StringLength(8, ErrorMessage = "The {0} value cannot exceed {1} characters.")]
         public string ContactNumber { get; set; }
