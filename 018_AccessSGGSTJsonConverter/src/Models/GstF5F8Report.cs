@@ -199,14 +199,13 @@ namespace Access.SG.GST.JsonConverter.Models
                 Validator.TryValidateProperty(this.Reasons.Grp1BadDebtRecoveryChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp1BadDebtRecoveryChk) }, results);
                 Validator.TryValidateProperty(this.Reasons.Grp1PriorToRegChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp1PriorToRegChk) }, results);
                 Validator.TryValidateProperty(this.Reasons.Grp1OtherReasonChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp1OtherReasonChk) }, results);
-                // Grp1OtherReasons must be non-null whenever Reasons is set, because Length is
-                // read without a null check. The two rules make the flag and the text agree: flag
-                // set needs text, text present needs the flag.
-                if(this.Reasons.Grp1OtherReasonChk == true && this.Reasons.Grp1OtherReasons.Length < 1)
+                // A null Grp1OtherReasons counts as empty text. The two rules make the flag and the
+                // text agree: flag set needs text, text present needs the flag.
+                if(this.Reasons.Grp1OtherReasonChk == true && (this.Reasons.Grp1OtherReasons?.Length ?? 0) < 1)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp1OtherReasons)} should not be empty.", new[] { nameof(Reasons.Grp1OtherReasons) }));
                 // A null flag satisfies neither comparison, so neither rule fires and only the
                 // attribute checks apply.
-                if (this.Reasons.Grp1OtherReasonChk == false && this.Reasons.Grp1OtherReasons.Length > 0)
+                if (this.Reasons.Grp1OtherReasonChk == false && (this.Reasons.Grp1OtherReasons?.Length ?? 0) > 0)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp1OtherReasonChk)} cannot be false.", new[] { nameof(Reasons.Grp1OtherReasonChk) }));
                 Validator.TryValidateProperty(this.Reasons.Grp1OtherReasons, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp1OtherReasons) }, results);
 
@@ -214,20 +213,20 @@ namespace Access.SG.GST.JsonConverter.Models
                 Validator.TryValidateProperty(this.Reasons.Grp2AppvBadDebtReliefChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp2AppvBadDebtReliefChk) }, results);
                 Validator.TryValidateProperty(this.Reasons.Grp2CreditNotesChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp2CreditNotesChk) }, results);
                 Validator.TryValidateProperty(this.Reasons.Grp2OtherReasonsChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp2OtherReasonsChk) }, results);
-                // Same pairing as group 1: Grp2OtherReasons must be non-null here, and a set flag
+                // Same pairing as group 1: a null Grp2OtherReasons counts as empty, and a set flag
                 // needs non-empty text.
-                if (this.Reasons.Grp2OtherReasonsChk == true && this.Reasons.Grp2OtherReasons.Length < 1)
+                if (this.Reasons.Grp2OtherReasonsChk == true && (this.Reasons.Grp2OtherReasons?.Length ?? 0) < 1)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp2OtherReasons)} should not be empty.", new[] { nameof(Reasons.Grp2OtherReasons) }));
-                if (this.Reasons.Grp2OtherReasonsChk == false && this.Reasons.Grp2OtherReasons.Length > 0)
+                if (this.Reasons.Grp2OtherReasonsChk == false && (this.Reasons.Grp2OtherReasons?.Length ?? 0) > 0)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp2OtherReasonsChk)} cannot be false.", new[] { nameof(Reasons.Grp2OtherReasonsChk) }));
                 Validator.TryValidateProperty(this.Reasons.Grp2OtherReasons, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp2OtherReasons) }, results);
 
                 Validator.TryValidateProperty(this.Reasons.Grp3CreditNotesChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp3CreditNotesChk) }, results);
                 Validator.TryValidateProperty(this.Reasons.Grp3OtherReasonsChk, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp3OtherReasonsChk) }, results);
-                // Same pairing again for group 3; Grp3OtherReasons is dereferenced directly.
-                if (this.Reasons.Grp3OtherReasonsChk == true && this.Reasons.Grp3OtherReasons.Length < 1)
+                // Same pairing again for group 3; a null Grp3OtherReasons counts as empty.
+                if (this.Reasons.Grp3OtherReasonsChk == true && (this.Reasons.Grp3OtherReasons?.Length ?? 0) < 1)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp3OtherReasons)} should not be empty.", new[] { nameof(Reasons.Grp3OtherReasons) }));
-                if (this.Reasons.Grp3OtherReasonsChk == false && this.Reasons.Grp3OtherReasons.Length > 0)
+                if (this.Reasons.Grp3OtherReasonsChk == false && (this.Reasons.Grp3OtherReasons?.Length ?? 0) > 0)
                     results.Add(new ValidationResult($"{nameof(Reasons.Grp3OtherReasonsChk)} cannot be false.", new[] { nameof(Reasons.Grp3OtherReasonsChk) }));
                 Validator.TryValidateProperty(this.Reasons.Grp3OtherReasons, new ValidationContext(this.Reasons) { MemberName = nameof(this.Reasons.Grp3OtherReasons) }, results);
             }
