@@ -529,7 +529,12 @@ public class ReceivedDocumentService : IReceivedDocumentService
     {
         // A non-object or non-"Ok" response is not an exception. The ready flag still becomes true
         // with IsDocumentsResponseError false, so clients must also check DocumentsResponseStatus.
-        // In these early returns the entry list is not replaced.
+        // In these early returns the entry list is left empty and the counts are zero.
+        _documentsAttacheStatus = 0;
+        _documentsTotalCount = 0;
+        _documentsPageNumber = 0;
+        _documentsPageSize = 0;
+        lock (_documentsLock) { _documentEntries = new(); }
         if (response is not JsonObject resultObj)
         {
             _documentsResponseStatus = "Error";
