@@ -175,6 +175,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
         private class PipeChannelInstance : IPipeChannel, IDisposable
         {
             private readonly ILog _log;
+            private readonly SemaphoreSlim _writeLock = new SemaphoreSlim(1, 1);
             private NamedPipeServerStream _pipeServer;
             private bool _clientClosed;
 
@@ -305,15 +306,23 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                 {
                     if (_pipeServer is NamedPipeServerStream pipeServer)
                     {
-                        using (var writer = new StreamWriter(pipeServer, _utf8EncodingWithoutBOM, 8192, true))
+                        await _writeLock.WaitAsync();
+                        try
                         {
-                            await WritePipeMessageAsync(
-                                writer,
-                                new PipeMessage()
-                                {
-                                    Type = messageType,
-                                    Payload = messagePayload.ToJsonValue()
-                                });
+                            using (var writer = new StreamWriter(pipeServer, _utf8EncodingWithoutBOM, 8192, true))
+                            {
+                                await WritePipeMessageAsync(
+                                    writer,
+                                    new PipeMessage()
+                                    {
+                                        Type = messageType,
+                                        Payload = messagePayload.ToJsonValue()
+                                    });
+                            }
+                        }
+                        finally
+                        {
+                            _writeLock.Release();
                         }
                     }
                 }
@@ -373,7 +382,7 @@ namespace WELTERIA.Client.Win32.IO.Pipes
                 // Everyone read/write
                 pipeSecurity.AddAccessRule(
                     new PipeAccessRule(
-                        "Everyone",
+                        new SecurityIdentifier(WellKnownSidType.WorldSid, null),
                         PipeAccessRights.ReadWrite,
                         AccessControlType.Allow));
 
