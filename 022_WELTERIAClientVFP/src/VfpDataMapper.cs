@@ -76,7 +76,7 @@ namespace WELTERIA.Client.VFP
                 case TypeCode.Char: return obj.ToString();
                 // Dates travel as invariant-pattern text with milliseconds, e.g. "2020-01-31
                 // 13:05:00.250", and the time zone is dropped.
-                case TypeCode.DateTime: return ((DateTime)obj).ToString("yyyy-MM-dd HH:mm:ss.fff");
+                case TypeCode.DateTime: return ((DateTime)obj).ToString("yyyy-MM-dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture);
                 case TypeCode.String: return obj;
                 case TypeCode.Object:
                     // Containers that are already mapped are returned as is, so mapping is
