@@ -781,12 +781,12 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					orderStatuses.Add(new DirectPaymentSubmissionInfo()
 					{
 						OrderStatus = orderStatus,
-						Amount = decimal.Parse(record.Element("amt").Value),
+						Amount = decimal.Parse(record.Element("amt").Value, _enUS),
 						OrderRef = record.Element("ref").Value,
 						CurrCode = record.Element("cur").Value,
 						PayMethod = record.Element("payMethod").Value,
 						PayRef = record.Element("payRef").Value,
-						TxTime = DateTime.Parse(record.Element("txTime").Value)
+						TxTime = DateTime.Parse(record.Element("txTime").Value, _enUS)
 					});
 
 					record = (XElement)record.NextNode;
@@ -980,7 +980,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 				paymentInfo.ResultCode = resultCode;
 				paymentInfo.DplId = dplRecord.Element("dplId").Value;
 				paymentInfo.DplUrl = dplRecord.Element("dplUrl").Value;
-				paymentInfo.Amount = decimal.Parse(dplRecord.Element("amt").Value);
+				paymentInfo.Amount = decimal.Parse(dplRecord.Element("amt").Value, _enUS);
 				paymentInfo.OrderRef = dplRecord.Element("orderRef").Value;
 				paymentInfo.PayMethod = dplRecord.Element("payMethod").Value;
 				paymentInfo.DueDay = int.Parse(dplRecord.Element("eDay").Value);
@@ -1061,12 +1061,12 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					var directPaymentSubmissionInfo = new DirectPaymentSubmissionInfo()
 					{
 						OrderStatus = orderStatus,
-						Amount = decimal.Parse(record.Element("amt").Value),
+						Amount = decimal.Parse(record.Element("amt").Value, _enUS),
 						OrderRef = record.Element("ref").Value,
 						CurrCode = record.Element("cur").Value,
 						PayMethod = record.Element("payMethod").Value,
 						PayRef = record.Element("payRef").Value,
-						TxTime = DateTime.Parse(record.Element("txTime").Value)
+						TxTime = DateTime.Parse(record.Element("txTime").Value, _enUS)
 					};
 					
 					orderStatuses.Add(directPaymentSubmissionInfo);
