@@ -265,21 +265,21 @@ namespace BRIRITOR.Reports.MY.COM
           set;
        }
 
-       [DispId(285213219)]
+       [DispId(285213220)]
 	   string CodesMappingExemptOther
        {
           get;
           set;
        }
 
-       [DispId(285213219)]
+       [DispId(285213221)]
 	   string CodesMappingValNonTaxSrvc
        {
           get;
           set;
        }
 
-       [DispId(285213219)]
+       [DispId(285213222)]
 	   string CodesMappingValSalesExempt
        {
           get;
