@@ -328,6 +328,7 @@ namespace BRIRITOR.Reports.MY.COM
             // This check is outside the try, so its exception never goes to ExceptionCaught.
             EnsureInitialized();
             _processingState = ReportGeneratorState.Processing;
+            _model = null;
             try
             {
                 VerboseLog("---GenerateReport start---");
