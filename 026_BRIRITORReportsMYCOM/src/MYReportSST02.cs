@@ -685,6 +685,7 @@ namespace BRIRITOR.Reports.MY.COM
 			// Set directly without raising the event, so a host that only listens to
 			// ProcessingStateChanged does not see this state.
 			_processingState = ReportGeneratorState.ReportWriting;
+			_model = null;
 			try
 			{
 				VerboseLog($"---GenerateReport start---");
@@ -698,6 +699,7 @@ namespace BRIRITOR.Reports.MY.COM
 				VerboseLog($"PeriodEndDate : {_dataModel.PeriodEndDate.ToString("yyyy-MM-dd")}");
 
 				_model = await _reportGenerator.Process(_dataModel, true);
+				_view = null;
 			}
 			catch(Exception ex) 
 			{
@@ -723,11 +725,11 @@ namespace BRIRITOR.Reports.MY.COM
 			{
 				VerboseLog($"---DisplayReportView start---");
 				// _model is set only by a successful GenerateReport; a failed or unfinished run
-				// leaves it null, or still holding an earlier result.
+				// leaves it null.
 				if (_model == null)
 					throw new Exception($"Model is empty. Check GenerateReport activity.");
-				// The view is built once and reused. Later calls show the first model and
-				// generator even if GenerateReport has since produced a new _model.
+				// The view is built once per generated _model and reused for repeated displays
+				// of that model.
 				if (_view == null)
 					_view = new SST02View(_model, _reportGenerator);
 
