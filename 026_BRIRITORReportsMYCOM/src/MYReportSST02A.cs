@@ -32,8 +32,8 @@ namespace BRIRITOR.Reports.MY.COM
         private SST02ADataModel _dataModel = null;
         private SST02A _model = null;
         /// <summary>
-        /// The view is built on first display and reused on later calls, holding the model and
-        /// generator it was built with.
+        /// The view is built on first display and reused on later calls until a new report is
+        /// generated, holding the model and generator it was built with.
         /// </summary>
         private SST02AView _view = null;
         private bool _verbose = false;
@@ -282,6 +282,7 @@ namespace BRIRITOR.Reports.MY.COM
             // Assigned without an event so that the ProcessingComplete set in finally always
             // differs from the current state and is raised.
             _processingState = ReportGeneratorState.Processing;
+            _model = null;
             try
             {
                 VerboseLog("---GenerateReport start---");
@@ -289,8 +290,8 @@ namespace BRIRITOR.Reports.MY.COM
                 VerboseLog("PeriodStartDate : " + _dataModel.PeriodStartDate.ToString("yyyy-MM-dd"));
                 _dataModel.PeriodEndDate = new DateTime(endYear, endMonth, endDay);
                 VerboseLog("PeriodEndDate : " + _dataModel.PeriodEndDate.ToString("yyyy-MM-dd"));
-                // If Process throws, _model keeps whatever value it held before this call.
                 _model = await _reportGenerator.Process(_dataModel, true);
+                _view = null;
             }
             catch (Exception ex)
             {
