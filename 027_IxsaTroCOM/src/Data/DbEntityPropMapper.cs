@@ -79,7 +79,7 @@ namespace IxsaTro.COM.Data
             /// Convert.ChangeType converts each value to the property type, e.g. a double 12.5 to
             /// decimal; a null going to a value-type property, or an unconvertible value, throws.
             /// </summary>
-            public void SetValue(object entity, object value) => PropInfo.SetValue(entity, Convert.ChangeType(value, PropInfo.PropertyType));
+            public void SetValue(object entity, object value) => PropInfo.SetValue(entity, Convert.ChangeType(value, Nullable.GetUnderlyingType(PropInfo.PropertyType) ?? PropInfo.PropertyType));
         }
     }
 }
