@@ -36,7 +36,7 @@ namespace IxsaTro.Data.Helpers
             }
         }
 
-        private static object TrimStringConverter(object source) => ((String)source).Trim();
+        private static object TrimStringConverter(object source) => source == DBNull.Value ? null : ((String)source)?.Trim();
 
         private static object PassthroughConverter(object source)
         {
