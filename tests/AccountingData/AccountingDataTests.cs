@@ -259,6 +259,7 @@ namespace Tests.AccountingData
             rows.Columns.Add("crlimit", typeof(decimal));
             rows.Columns.Add("not_a_field", typeof(string));
             rows.Rows.Add("C1   ", 7m, DBNull.Value, "x");
+            rows.Rows.Add(DBNull.Value, 8m, 1m, "y");
             var fromText = new DataTable();
             fromText.Columns.Add("icode", typeof(string));
             fromText.Rows.Add("42");
@@ -266,9 +267,11 @@ namespace Tests.AccountingData
             fromDouble.Columns.Add("icode", typeof(double));
             fromDouble.Rows.Add(1.0);
 
-            var customer = mapper.ReadMappedEntities(rows).Single();
+            var customers = mapper.ReadMappedEntities(rows).ToList();
+            var customer = customers[0];
 
             Assert.Equal(new object[] { "C1", 7, 0m }, new object[] { customer.custno, customer.icode, customer.crlimit });
+            Assert.Equal(new object[] { null, 8, 1m }, new object[] { customers[1].custno, customers[1].icode, customers[1].crlimit });
             Assert.Equal(42, mapper.ReadMappedEntities(fromText).Single().icode);
             Assert.Throws<NotImplementedException>(() => mapper.ReadMappedEntities(fromDouble).ToList());
         }

@@ -119,11 +119,32 @@ namespace Tests.DataConverter
         public void Hris_NullAndEmptyAndCaseSensitiveProcessors()
         {
             Assert.Equal(0, Hris("Id,Type,Note\nA,SICK,\nB,sick\n",
-                "{\"Id\":\"M\",\"FilenameFormat\":\"m\",\"Fields\":[{\"SrcField\":\"Id\"},{\"SrcField\":\"Type\",\"ValueProcessor\":\"Map\"},{\"SrcField\":\"Note\",\"ValueProcessor\":\"N\"},{\"SrcField\":\"Note\",\"ValueProcessor\":\"NE,N\"}]}",
+                "{\"Id\":\"M\",\"FilenameFormat\":\"m\",\"Fields\":[{\"SrcField\":\"Id\"},{\"SrcField\":\"Type\",\"ValueProcessor\":\"Map\"},{\"SrcField\":\"Note\",\"ValueProcessor\":\"N\"},{\"SrcField\":\"Note\",\"ValueProcessor\":\"NE,N\"},{\"SrcField\":\"Type\",\"ValueProcessor\":\"Strict\"}]}",
                 "{\"Id\":\"Map\",\"Type\":\"Mapper\",\"Content\":\"{\\\"CaseSensitive\\\":true,\\\"Default\\\":\\\"?\\\",\\\"Mappings\\\":[{\\\"From\\\":\\\"SICK\\\",\\\"To\\\":\\\"SL\\\"}]}\"},"
+                + "{\"Id\":\"Strict\",\"Type\":\"Mapper\",\"Content\":\"{\\\"CaseSensitive\\\":true,\\\"Mappings\\\":[{\\\"From\\\":\\\"SICK\\\",\\\"To\\\":\\\"SL\\\"}]}\"},"
                 + "{\"Id\":\"N\",\"Type\":\"Null\",\"Content\":\"null\"},{\"Id\":\"NE\",\"Type\":\"NullOrEmpty\",\"Content\":\"empty\"}"));
 
-            Assert.Equal(new[] { "\"A\",\"SL\",\"\",\"empty\"", "\"B\",\"?\",\"null\",\"empty\"" }, File.ReadAllLines(P("out/m.csv")));
+            // a mapper without a default writes an unmapped value as an empty field, not the value itself
+            Assert.Equal(new[] { "\"A\",\"SL\",\"\",\"empty\",\"SL\"", "\"B\",\"?\",\"null\",\"empty\"," }, File.ReadAllLines(P("out/m.csv")));
+        }
+
+        [Fact]
+        public void EmptyInputFiles_GiveTablesWithoutRows()
+        {
+            // a profile with a header row and named fields, on an empty file
+            Write("profiles/Importer.PAYHDR.profile", "{\"Id\":\"PAYHDR\",\"Name\":\"Payroll CSV with a header\",\"HasHeader\":true,"
+                + "\"Fields\":[{\"Names\":[\"StaffNo\"]},{\"Names\":[\"PayItem\"]},{\"Names\":[\"Value\"]}],\"Targets\":[{\"Id\":\"UBSPAY\"}]}");
+            Assert.Equal(0, Program.Main(Pay("").Skip(1).Concat(new[] { "Importer=PAYHDR", "Profiles=" + P("profiles") }).ToArray()));
+            Assert.Empty(File.ReadAllLines(P("payroll.txt")));
+
+            // PeopleHR: an empty file of one pattern is skipped and the next pattern is still imported
+            Write("phr/Absence_20240131.csv", "");
+            Write("phr/Employee_Details_20240131.csv", "Id\nPH1\n");
+            Directory.CreateDirectory(P("out"));
+            Assert.Equal(0, Program.Main(new[] { "Importer=PHR", "Exporter=HRIS", "InPath=" + P("phr"), "OutPath=" + P("out"),
+                "Importer.PHR.config=" + Write("phr.config", "{\"FileSearchPatterns\":[\"Absence_*.csv\",\"Employee_Details_*.csv\"]}"),
+                "Exporter.HRIS.config=" + Write("hris.config", "{\"Modules\":[{\"Id\":\"M\",\"FilenameFormat\":\"m\",\"Fields\":[{\"SrcField\":\"Id\"}]}],\"ValueProcessors\":[]}") }));
+            Assert.Equal(new[] { "\"PH1\"" }, File.ReadAllLines(P("out/m.csv")));
         }
 
         [Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -117,10 +118,16 @@ namespace Tests.PaymentIn
             var (_, client) = Restored();
             var created = client.CreatePayment("", NewPayment("INV-PAID"));
             Record(_standIn, "INV-PAID", "Accepted", "123.45");
-            Assert.Equal("PAID", client.GetPayment("", created.Id).Status);
-            var submission = client.GetPaymentSubmissions("", created.Id).GetElement(0);
-            Assert.Equal(new object[] { created.Id, "SUCCEEDED", 12345, "HKD", "VISA" },
-                new object[] { submission.PaymentId, submission.Status, submission.InstructedAmount, submission.InstructedAmountCurrency, submission.PaymentMethod });
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE"); // a decimal comma: the gateway's amounts still read with their point
+            try
+            {
+                Assert.Equal("PAID", client.GetPayment("", created.Id).Status);
+                var submission = client.GetPaymentSubmissions("", created.Id).GetElement(0);
+                Assert.Equal(new object[] { created.Id, "SUCCEEDED", 12345, "HKD", "VISA" },
+                    new object[] { submission.PaymentId, submission.Status, submission.InstructedAmount, submission.InstructedAmountCurrency, submission.PaymentMethod });
+            }
+            finally { CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

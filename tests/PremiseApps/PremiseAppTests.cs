@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using BRIRITOR.Phoenix.License;
 using SisPremiseApp;
@@ -45,6 +47,34 @@ namespace Tests.PremiseApps
             Assert.Equal("USD", orders[1].CurrencyCode);
             Assert.Equal("80.50", orders[1].SOTotal);
             Assert.Equal("4.7", orders[1].ExchangeRate);
+        }
+
+        // A VFP object with a two-dimensional array but no "…Length" count, and two plain values.
+        public class GridObject
+        {
+            private readonly int[][] _rows = { new[] { 1, 2 }, new[] { 3, 4 } };
+            [IndexerName("Grid")]
+            public int this[int row, int col] => _rows[row - 1][col - 1];
+            public string Note => "kept";
+            public string Title => "read";
+        }
+
+        public class GridResult
+        {
+            public List<List<int>> Grid { get; set; }
+            public object Note { get; set; }
+            public string Title { get; } = "fixed";
+        }
+
+        [Fact]
+        public void MapVfpObject_EndsAnArrayWithoutACount_KeepsAPlainValueInAnObjectProperty_AndSkipsAGetOnlyOne()
+        {
+            var mapping = Task.Run(() => VfpObjectMapper.MapVfpObject<GridResult>(new GridObject()));
+
+            Assert.True(mapping.Wait(TimeSpan.FromSeconds(10)));
+            Assert.Equal(new[] { new List<int> { 1, 2 }, new List<int> { 3, 4 } }, mapping.Result.Grid);
+            Assert.Equal("kept", mapping.Result.Note);
+            Assert.Equal("fixed", mapping.Result.Title);
         }
     }
 }

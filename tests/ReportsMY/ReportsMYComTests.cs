@@ -131,6 +131,13 @@ namespace Tests.ReportsMY
                 Assert.Equal("||Jumlah PVC|||200|1000|0|0|180|900|0|0|120|600", string.Join("|", Enumerable.Range(1, 15).Select(c => sheet.Cell(15, c).GetString())));
             }
             Assert.Equal(new List<int> { 3, 2, 8, 5 }, states);
+
+            // a later run that fails leaves nothing to save, not the earlier period's report
+            var errors = new List<string>();
+            report.ExceptionCaught += (message, details) => errors.Add(message);
+            report.GenerateReport(2024, 13, 1, 2024, 6, 30);
+            report.SaveXlsxReport(path);
+            Assert.Equal("Model is empty. Check GenerateReport activity.", errors.Last());
         }
 
         [Fact]

@@ -79,7 +79,9 @@ namespace Tests.SgGst
             report.Purchases = null;
             report.Declaration.DeclareTrueCompleteChk = false;
             report.Declaration.ContactEmail = "finance";
+            report.Declaration.ContactPerson = "";
             var errors = Errors(report);
+            Assert.Contains("ContactPerson: ContactPerson is mandatory.", errors);
             Assert.Contains("Purchases: Purchases is mandatory", errors);
             Assert.Contains("DeclareTrueCompleteChk: Please provide boolean value.", errors);
             Assert.Contains(errors, e => e.StartsWith("ContactEmail: "));
@@ -119,6 +121,7 @@ namespace Tests.SgGst
 
         [Theory]
         [InlineData(1, true, "", "Grp1OtherReasons: Grp1OtherReasons should not be empty.")]
+        [InlineData(1, true, null, "Grp1OtherReasons: Grp1OtherReasons should not be empty.")]
         [InlineData(1, false, "Late invoices", "Grp1OtherReasonChk: Grp1OtherReasonChk cannot be false.")]
         [InlineData(2, true, "", "Grp2OtherReasons: Grp2OtherReasons should not be empty.")]
         [InlineData(2, false, "Late invoices", "Grp2OtherReasonsChk: Grp2OtherReasonsChk cannot be false.")]
