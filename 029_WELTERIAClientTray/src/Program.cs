@@ -37,8 +37,8 @@ namespace WELTERIA.ClientTray
                     var appConfig = appConfigBuilder.Build();
                     if (appConfig.TryGetLogFilepath(out var logFilepath))
                     {
-                        var logProfiles = appConfig.GetLogFileTypesOrDefault("NFO+WRN+ERR");
-                        log.AddLogger(new FileLogger.Factory().Create($"{logFilepath}>{logProfiles}"));
+                        var logFileTypes = appConfig.GetLogFileTypesOrDefault("NFO+WRN+ERR");
+                        log.AddLogger(new FileLogger.Factory().Create($"{logFilepath}>{logFileTypes}"));
                     }
 
                     Application.EnableVisualStyles();

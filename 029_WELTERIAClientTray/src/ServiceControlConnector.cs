@@ -57,7 +57,7 @@ namespace WELTERIA.ClientTray
         public Task RunningTask { get; private set; } = Task.CompletedTask;
 
         private readonly ILog _log;
-        private IPipeChannel? _pipeHost;
+        private IPipeChannel? _hostChannel;
         private ServiceConnectorStatus _status;
         private CancellationTokenSource? _runCancellationTokenSource;
 
@@ -69,12 +69,12 @@ namespace WELTERIA.ClientTray
 
         public void ConnectWelteria()
         {
-            _pipeHost?.SendMessageAsync("ConnectWelteria", null);
+            _hostChannel?.SendMessageAsync("ConnectWelteria", null);
         }
 
         public void DisconnectWelteria()
         {
-            _pipeHost?.SendMessageAsync("DisconnectWelteria", null);
+            _hostChannel?.SendMessageAsync("DisconnectWelteria", null);
         }
 
         public void Start()
@@ -91,7 +91,7 @@ namespace WELTERIA.ClientTray
             this.Status = ServiceConnectorStatus.ServiceDisconnecting;
             _runCancellationTokenSource?.Cancel();
             _runCancellationTokenSource = null;
-            _pipeHost = null;
+            _hostChannel = null;
         }
 
 
@@ -123,7 +123,7 @@ namespace WELTERIA.ClientTray
 
                     try
                     {
-                        _pipeHost = await pipeClient.GetConnectedHostChannelAsync();
+                        _hostChannel = await pipeClient.GetConnectedHostChannelAsync();
                     }
                     catch (TimeoutException)
                     {
