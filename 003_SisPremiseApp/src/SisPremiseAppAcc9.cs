@@ -59,15 +59,15 @@ namespace SisPremiseApp
                 
                 JsonObject json = (JsonObject)JsonConvert.Import(args.Trim());
                 APIName = json["method"].ToString();
-                sageconnectaccalerts.MainClass objMainAcc = new sageconnectaccalerts.MainClass();
-                Type MyTypeAcc = objMainAcc.GetType();
-                object retMstAcc = MyTypeAcc.InvokeMember(APIName, System.Reflection.BindingFlags.InvokeMethod, null, objMainAcc, null);
+                sageconnectaccalerts.MainClass alertProgram = new sageconnectaccalerts.MainClass();
+                Type alertProgramType = alertProgram.GetType();
+                object invokeResult = alertProgramType.InvokeMember(APIName, System.Reflection.BindingFlags.InvokeMethod, null, alertProgram, null);
 
-                Type Myreturn = retMstAcc.GetType();
+                Type resultType = invokeResult.GetType();
 
-                if (Myreturn.IsClass)
+                if (resultType.IsClass)
                 {
-                    StringData = retMstAcc.ToString();
+                    StringData = invokeResult.ToString();
                 }
 
 
@@ -207,14 +207,14 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<Company> GetActiveCompanyList(string username, string password)
         {
-            GetActiveCompanyListResult r = (GetActiveCompanyListResult)this.CallVfpMethod<GetActiveCompanyListResult>(
+            GetActiveCompanyListResult r = this.CallVfpMethod<GetActiveCompanyListResult>(
                   "GetActiveCompanyList");
             return r.CompanyArr;
         }
         [SisPremiseCallable()]
         public bool UpdateUserInfo(UserInfo UserInfo)
         {
-            CheckAccUser ret = (CheckAccUser)this.CallVfpMethod<CheckAccUser>(
+            CheckAccUser ret = this.CallVfpMethod<CheckAccUser>(
                     "UpdateSageUserId", UserInfo);
             if (ret.AccUser == false) { return (false); } else return (true);
         }
@@ -222,14 +222,14 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public bool RejectSageId(string Email, string CompanyId)
         {
-            CheckAccUser ret = (CheckAccUser)this.CallVfpMethod<CheckAccUser>(
+            CheckAccUser ret = this.CallVfpMethod<CheckAccUser>(
                     "SageUserIdReject", Email, CompanyId);
             if (ret.AccUser == false) { return (false); } else return (true);
         }
         [SisPremiseCallable()]
         public List<ProfitAndLossList> GetFinancialDashBoard(string companyId, string asOnDate, int filterType, int isProfitAndLoss, int isRevenue, int isExpenses)
         {
-            ProfitAndLossListResult r = (ProfitAndLossListResult)this.CallVfpMethod<ProfitAndLossListResult>(
+            ProfitAndLossListResult r = this.CallVfpMethod<ProfitAndLossListResult>(
                   "GetProfitAndLoss", companyId, asOnDate, filterType, isProfitAndLoss, isRevenue, isExpenses);
             return r.ProfitAndLoss;
         }
@@ -241,7 +241,7 @@ namespace SisPremiseApp
             session.Version = "Version 9";
 
 
-            GetActiveCompanyListResult r = (GetActiveCompanyListResult)this.CallVfpMethod<GetActiveCompanyListResult>(
+            GetActiveCompanyListResult r = this.CallVfpMethod<GetActiveCompanyListResult>(
                   "GetActiveCompanyList");
 
             session.CompanyList = r.CompanyArr;
@@ -251,20 +251,20 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public bool CheckPremiseUserPasswd(string companyId, string username, string passwd)
         {
-            ValidateUserResult ret = (ValidateUserResult)this.CallVfpMethod<ValidateUserResult>(
+            ValidateUserResult ret = this.CallVfpMethod<ValidateUserResult>(
                     "ValidateCompanyUser", PremiseApp.CallerCredentialUsername, PremiseApp.CallerCredentialPassword, companyId);
             if (ret.Authenticated == false) { return (false); } else return (true);
         }
         [SisPremiseCallable()]
         public List<UserpinList> getUserRightForSisAppMenu(string companyId, string username)
         {
-            getUserRightForSisAppMenuResult r = (getUserRightForSisAppMenuResult)this.CallVfpMethod<getUserRightForSisAppMenuResult>(
+            getUserRightForSisAppMenuResult r = this.CallVfpMethod<getUserRightForSisAppMenuResult>(
                   "getUserRightForSisAppMenu", companyId, username);
             return r.UserPinArr;
         }
         private void ValidateCompanyUser(string companyId)
         {
-            ValidateUserResult ret = (ValidateUserResult)this.CallVfpMethod<ValidateUserResult>(
+            ValidateUserResult ret = this.CallVfpMethod<ValidateUserResult>(
                 "ValidateCompanyUser", PremiseApp.CallerCredentialUsername, PremiseApp.CallerCredentialPassword, companyId);
             if (ret.Authenticated == false) { throw new AppAuthException(ret.Message); }
         }
@@ -272,7 +272,7 @@ namespace SisPremiseApp
         public List<Customer> GetCustomerListing(string companyId, string codeOrName, string statusList, string customerId, int pageNumber, int pageSize)
         {
             ValidateCompanyUser(companyId);
-            GetCustomerListingResult r = (GetCustomerListingResult)this.CallVfpMethod<GetCustomerListingResult>(
+            GetCustomerListingResult r = this.CallVfpMethod<GetCustomerListingResult>(
                    "GetCustomerListing", companyId, codeOrName, statusList, customerId, pageNumber, pageSize);
             return r.CustArr;
         }
@@ -280,7 +280,7 @@ namespace SisPremiseApp
         public List<CustomerDetails> GetCustomerDetail(string companyId, string codeOrName, string statusList, string customerId)
         {
             ValidateCompanyUser(companyId);
-            GetCustomerDetailResult r = (GetCustomerDetailResult)this.CallVfpMethod<GetCustomerDetailResult>(
+            GetCustomerDetailResult r = this.CallVfpMethod<GetCustomerDetailResult>(
                   "GetCustomerDetail", companyId, codeOrName, statusList, customerId);
             return r.CustDetArr;
         }
@@ -288,7 +288,7 @@ namespace SisPremiseApp
         public List<Supplier> GetSupplierListing(string companyId, string codeOrName, string statusList, string supplierId, int pageNumber, int pageSize)
         {
             ValidateCompanyUser(companyId);
-            GetSupplierListingResult r = (GetSupplierListingResult)this.CallVfpMethod<GetSupplierListingResult>(
+            GetSupplierListingResult r = this.CallVfpMethod<GetSupplierListingResult>(
                   "GetSupplierListing", companyId, codeOrName, statusList, supplierId, pageNumber, pageSize);
             return r.SuppArr;
         }
@@ -296,7 +296,7 @@ namespace SisPremiseApp
         public List<SupplierDetails> GetSupplierDetail(string companyId, string codeOrName, string statusList, string supplierId)
         {
             ValidateCompanyUser(companyId);
-            GetSupplierDetailResult r = (GetSupplierDetailResult)this.CallVfpMethod<GetSupplierDetailResult>(
+            GetSupplierDetailResult r = this.CallVfpMethod<GetSupplierDetailResult>(
                   "GetSupplierDetail", companyId, codeOrName, statusList, supplierId);
             return r.SuppDetArr;
         }
@@ -304,7 +304,7 @@ namespace SisPremiseApp
         public List<ARage> GetLedgerOutstandingDetailByGLAccountID(string companyId, string glaccountId, string isCustomerorSupplier, string asOnDate)
         {
             ValidateCompanyUser(companyId);
-            GetLedgerOutstandingDetailByGLAccountIDResult r = (GetLedgerOutstandingDetailByGLAccountIDResult)this.CallVfpMethod<GetLedgerOutstandingDetailByGLAccountIDResult>(
+            GetLedgerOutstandingDetailByGLAccountIDResult r = this.CallVfpMethod<GetLedgerOutstandingDetailByGLAccountIDResult>(
                   "GetLedgerOutstandingDetailByGLAccountID", companyId, glaccountId, isCustomerorSupplier, asOnDate);
             return r.ARageArr;
         }
@@ -312,28 +312,28 @@ namespace SisPremiseApp
         public List<DebAge> GetDebtorAging(string companyId, string customerCode, string decimalAmount, string asOnDate)
         {
             ValidateCompanyUser(companyId);
-            GetDebtorAgingResult r = (GetDebtorAgingResult)this.CallVfpMethod<GetDebtorAgingResult>(
+            GetDebtorAgingResult r = this.CallVfpMethod<GetDebtorAgingResult>(
                   "GetDebtorAging", companyId, customerCode, decimalAmount, asOnDate);
             return r.AgeArr;
         }
         [SisPremiseCallable()]
         public List<BSDet> GetBalanceSheetReportData(string companyId, int period, string source, string job,string dept)
         {
-            GetBalanceSheetReportDataResult r = (GetBalanceSheetReportDataResult)this.CallVfpMethod<GetBalanceSheetReportDataResult>(
+            GetBalanceSheetReportDataResult r = this.CallVfpMethod<GetBalanceSheetReportDataResult>(
                   "GetBalanceSheetReportData", companyId, period, source, job, dept);
             return r.BSArr;
         }
         [SisPremiseCallable()]
         public List<PLDet> GetProfitAndLossReportData(string companyId, int period, string source, string job, string dept)
         {
-            GetProfitAndLossReportDataResult r = (GetProfitAndLossReportDataResult)this.CallVfpMethod<GetProfitAndLossReportDataResult>(
+            GetProfitAndLossReportDataResult r = this.CallVfpMethod<GetProfitAndLossReportDataResult>(
                   "GetProfitAndLossReportData", companyId, period, source, job, dept);
             return r.PLArr;
         }
         [SisPremiseCallable()]
         public List<PeriodDet> GetPeriodList(string companyId)
         {
-            GetPeriodListResult r = (GetPeriodListResult)this.CallVfpMethod<GetPeriodListResult>(
+            GetPeriodListResult r = this.CallVfpMethod<GetPeriodListResult>(
                   "GetPeriodList", companyId);
             return r.PeriodArr;
         }
@@ -341,7 +341,7 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<ProjectDet> GetProjectList(string companyId)
         {
-            GetProjectListResult r = (GetProjectListResult)this.CallVfpMethod<GetProjectListResult>(
+            GetProjectListResult r = this.CallVfpMethod<GetProjectListResult>(
                   "GetProjectList", companyId);
             return r.ProjectArr;
         }
@@ -349,7 +349,7 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<JobDet> GetJobList(string companyId)
         {
-            GetJobListResult r = (GetJobListResult)this.CallVfpMethod<GetJobListResult>(
+            GetJobListResult r = this.CallVfpMethod<GetJobListResult>(
                   "GetJobList", companyId);
             return r.JobArr;
         }
@@ -357,7 +357,7 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<DeptDet> GetDeptList(string companyId)
         {
-            GetDeptListResult r = (GetDeptListResult)this.CallVfpMethod<GetDeptListResult>(
+            GetDeptListResult r = this.CallVfpMethod<GetDeptListResult>(
                   "GetDeptList", companyId);
             return r.DeptArr;
         }
@@ -365,28 +365,28 @@ namespace SisPremiseApp
         [SisPremiseCallable()]
         public List<PLComp> GetProfitandLossAccountsByTypeComparison(string companyId)
         {
-            GetProfitandLossAccountsByTypeComparisonResult r = (GetProfitandLossAccountsByTypeComparisonResult)this.CallVfpMethod<GetProfitandLossAccountsByTypeComparisonResult>(
+            GetProfitandLossAccountsByTypeComparisonResult r = this.CallVfpMethod<GetProfitandLossAccountsByTypeComparisonResult>(
                   "GetProfitandLossAccountsByTypeComparison", companyId);
             return r.PLCompArr;
         }
         [SisPremiseCallable()]
         public List<UserAlertsDet> GetUserAlertsConfig(string companyId, string sageID)
         {
-            GetUserAlertsConfigResult r = (GetUserAlertsConfigResult)this.CallVfpMethod<GetUserAlertsConfigResult>(
+            GetUserAlertsConfigResult r = this.CallVfpMethod<GetUserAlertsConfigResult>(
                   "GetUserAlertsConfig", companyId, sageID);
             return r.UserAlertsArr;
         }
         [SisPremiseCallable()]
         public List<SalesAmountList> GetSalesBusinessDashboard(string companyId, int type, string asOnDate, int customerId, int ItemId)
         {
-            SalesAmountListResult r = (SalesAmountListResult)this.CallVfpMethod<SalesAmountListResult>(
+            SalesAmountListResult r = this.CallVfpMethod<SalesAmountListResult>(
                   "GetSalesAmount", companyId, type, asOnDate, customerId, ItemId);
             return r.Sales;
         }
         [SisPremiseCallable()]
         public bool SetUserAlertsConfig(alerts alerts)
         {
-            CheckAlertUsers ret = (CheckAlertUsers)this.CallVfpMethod<CheckAlertUsers>(
+            CheckAlertUsers ret = this.CallVfpMethod<CheckAlertUsers>(
                    "SetUserAlertsConfig", alerts);
             if (ret.AlertUser == false) { return (false); } else return (true);
         }
