@@ -39,8 +39,8 @@ namespace WELTERIA.ClientService
                 .Build();
 
             // Delay console attachment until reading WELTERIA.ClientService.RunInConsole from config
-            if (config.TryGetValue("WELTERIA.ClientService.RunInConsole", out string? runInConsoleObj)
-                && runInConsoleObj.Equals("true", StringComparison.OrdinalIgnoreCase))
+            if (config.TryGetValue("WELTERIA.ClientService.RunInConsole", out string? runInConsole)
+                && runInConsole.Equals("true", StringComparison.OrdinalIgnoreCase))
             {
                 // Added before the file logger so startup messages also reach the console.
                 _log.AddLogger(new ConsoleLogger());
@@ -70,7 +70,7 @@ namespace WELTERIA.ClientService
             }
             // Runs before the file logger is added so this pass cannot delete a file in use; it
             // looks only at the default log name pattern.
-            DeleteLogFileOlderThan(Path.GetDirectoryName(logFilepath), 30); // Delete log that are older than 30 days
+            DeleteLogFileOlderThan(Path.GetDirectoryName(logFilepath), LogFilesKeepDays); // Delete log that are older than 30 days
             _log.AddLogger(new FileLogger.Factory().Create($"{logFilepath}>{logFileTypes}"));
 
             _log.Info("Service starting...");
@@ -559,13 +559,13 @@ namespace WELTERIA.ClientService
                         using var connectionCancellationSource = _connectionCancellationSource = new CancellationTokenSource();
                         using var linkedCancellationSource = CancellationTokenSource.CreateLinkedTokenSource(
                             runCancellationToken, _connectionCancellationSource.Token);
-                        var welteriaResetCancellationToken = _connectionCancellationSource.Token;
-                        var welteriaSuspendCancellationToken = linkedCancellationSource.Token;
+                        var disconnectCancellationToken = _connectionCancellationSource.Token;
+                        var connectionCancellationToken = linkedCancellationSource.Token;
 
                         // Any cancellation of this connection, whether from Disconnect or from the
                         // whole run, first shows Disconnecting to pipe clients before the status
                         // settles.
-                        using var setDisconnectingStatusRegistration = welteriaSuspendCancellationToken.Register(SetDisconnectingStatus);
+                        using var setDisconnectingStatusRegistration = connectionCancellationToken.Register(SetDisconnectingStatus);
                         try
                         {
                             await ActiveConnectionLoopAsync(urlLinkInvoker, linkedCancellationSource.Token);
@@ -580,7 +580,7 @@ namespace WELTERIA.ClientService
                             // Only an explicit Disconnect cancels this token; the stored auth key
                             // is then removed so the next Connect has to sign in again instead of
                             // reusing it.
-                            if (welteriaResetCancellationToken.IsCancellationRequested)
+                            if (disconnectCancellationToken.IsCancellationRequested)
                             {
                                 _log.Debug("User issued a disconnection command. Revoking authkey...");
                                 await _persistentKeyValueStore.StoreValueAsync(AccessControl.AuthKeyStorageKey, null);
@@ -791,7 +791,7 @@ namespace WELTERIA.ClientService
             /// Starts uncompleted; RunAsync replaces it before the first wait, and Connect only
             /// completes whichever instance is current.
             /// </summary>
-            private TaskCompletionSource<IUrlLinkInvoker?> _signalStartConnectionTcs = new TaskCompletionSource<IUrlLinkInvoker?>((object?)null);
+            private TaskCompletionSource<IUrlLinkInvoker?> _signalStartConnectionTcs = new TaskCompletionSource<IUrlLinkInvoker?>(null);
             private CancellationTokenSource? _connectionCancellationSource;
         }
 
