@@ -59,23 +59,23 @@ namespace IxsaTro.Data
             while (index >= 0)
             {
                 var start = index + 1;
-                var t = start;
-                for (; t < SqlCommand.Length; ++t)
+                var end = start;
+                for (; end < SqlCommand.Length; ++end)
                 {
-                    if (!char.IsLetterOrDigit(SqlCommand[t]) && SqlCommand[t] != '_')
+                    if (!char.IsLetterOrDigit(SqlCommand[end]) && SqlCommand[end] != '_')
                     {
                         break;
                     }
                 }
 
-                if (t > start)
+                if (end > start)
                 {
-                    output.Add(index, SqlCommand.Substring(index, t - index));
+                    output.Add(index, SqlCommand.Substring(index, end - index));
                 }
 
                 // The search resumes at the character that ended the name, so each '@' is visited
                 // once.
-                index = SqlCommand.IndexOf('@', t);
+                index = SqlCommand.IndexOf('@', end);
             }
 
             return output;

@@ -103,9 +103,9 @@ namespace IxsaTro.Data
         /// </summary>
         public void PerformDbOperation(Action<IScopedDbAction> dbOperation)
         {
-            using (var connection = CreateScopedAction())
+            using (var scope = CreateScopedAction())
             {
-                dbOperation(connection);
+                dbOperation(scope);
             }
         }
 
@@ -114,25 +114,25 @@ namespace IxsaTro.Data
         /// </summary>
         public async Task PerformDbOperationAsync(Func<IScopedDbAction, Task> dbOperation)
         {
-            using (var connection = await CreateScopedActionAsync())
+            using (var scope = await CreateScopedActionAsync())
             {
-                await dbOperation(connection);
+                await dbOperation(scope);
             }
         }
 
         public TResult PerformDbOperation<TResult>(Func<IScopedDbAction, TResult> dbOperation)
         {
-            using (var connection = CreateScopedAction())
+            using (var scope = CreateScopedAction())
             {
-                return dbOperation(connection);
+                return dbOperation(scope);
             }
         }
 
         public async Task<TResult> PerformDbOperationAsync<TResult>(Func<IScopedDbAction, Task<TResult>> dbOperation)
         {
-            using (var connection = await CreateScopedActionAsync())
+            using (var scope = await CreateScopedActionAsync())
             {
-                return await dbOperation(connection);
+                return await dbOperation(scope);
             }
         }
 

@@ -15,7 +15,7 @@ namespace IxsaTro.Data.Extensions
             var metaInfo = db.GetEntityMetaInfo<TEntity>();
 
             var cmd = db
-                .RunCommand($"INSERT INTO {metaInfo.TableName} ({ExtractParameterList(metaInfo)}) VALUES ({ExtractValueList(metaInfo)})");
+                .RunCommand($"INSERT INTO {metaInfo.TableName} ({ExtractFieldList(metaInfo)}) VALUES ({ExtractValueList(metaInfo)})");
 
             cmd = InjectCmdParameters(metaInfo.AllFields, entity, cmd);
 
@@ -42,7 +42,7 @@ namespace IxsaTro.Data.Extensions
             var metaInfo = db.GetEntityMetaInfo<TEntity>();
 
             return db
-                .RunCommand($"SELECT {ExtractParameterList(metaInfo)} FROM {metaInfo.TableName} " +
+                .RunCommand($"SELECT {ExtractFieldList(metaInfo)} FROM {metaInfo.TableName} " +
                             $"ORDER BY {string.Join(", ", metaInfo.PrimaryFields.Select(p => p.FieldName))}")
                 .ToQueryEntities<TEntity>();
         }
@@ -57,7 +57,7 @@ namespace IxsaTro.Data.Extensions
             var metaInfo = db.GetEntityMetaInfo<TEntity>();
 
             var cmd = db
-                .RunCommand($"SELECT {ExtractParameterList(metaInfo)} FROM {metaInfo.TableName} WHERE {PrimaryKeysSelector(metaInfo)}");
+                .RunCommand($"SELECT {ExtractFieldList(metaInfo)} FROM {metaInfo.TableName} WHERE {PrimaryKeysSelector(metaInfo)}");
 
             cmd = InjectCmdParameters(metaInfo.PrimaryFields, args, cmd);
 
@@ -83,7 +83,7 @@ namespace IxsaTro.Data.Extensions
         private static String PrimaryKeysSelector<TEntity>(DbEntityMetaInfo<TEntity> metaInfo) =>
             string.Join(" AND ", metaInfo.PrimaryFields.Select(info => $"{info.FieldName}=@{info.PropName}"));
 
-        private static String ExtractParameterList<TEntity>(DbEntityMetaInfo<TEntity> metaInfo) => 
+        private static String ExtractFieldList<TEntity>(DbEntityMetaInfo<TEntity> metaInfo) => 
             string.Join(",", metaInfo.AllFields.Select(info => info.FieldName));
 
         private static String ExtractValueList<TEntity>(DbEntityMetaInfo<TEntity> metaInfo) =>
