@@ -102,7 +102,7 @@ namespace WELTERIA.Ext.ReceivedDocument
                     // Each call opens its own pipe client. The 5000 passed here is not the
                     // 120-second wait for the reply further down.
                     var pipeClient = new PipeClient(_log, "WELTERIAServicePipe", 5000, runCancellationTokenSource.Token);
-                    var bs = await pipeClient.GetConnectedHostChannelAsync();
+                    var hostChannel = await pipeClient.GetConnectedHostChannelAsync();
 
                     var responseTcs = new TaskCompletionSource<IJsonValue>();
 
@@ -114,7 +114,7 @@ namespace WELTERIA.Ext.ReceivedDocument
                         responseTcs.TrySetResult(responseResult);
                     });
 
-                    await bs.SendMessageAsync(DownloadReceivedDocumentRequest, new DownloadReceivedDocumentPayload
+                    await hostChannel.SendMessageAsync(DownloadReceivedDocumentRequest, new DownloadReceivedDocumentPayload
                     {
                         WorkspaceOrgId = workspaceOrgId,
                         SubtenantExternalRefId = subtenantExternalRefId,
@@ -223,7 +223,7 @@ namespace WELTERIA.Ext.ReceivedDocument
                 try
                 {
                     var pipeClient = new PipeClient(_log, "WELTERIAServicePipe", 5000, runCancellationTokenSource.Token);
-                    var bs = await pipeClient.GetConnectedHostChannelAsync();
+                    var hostChannel = await pipeClient.GetConnectedHostChannelAsync();
 
                     var responseTcs = new TaskCompletionSource<IJsonValue>();
 
@@ -232,7 +232,7 @@ namespace WELTERIA.Ext.ReceivedDocument
                         responseTcs.TrySetResult(responseResult);
                     });
 
-                    await bs.SendMessageAsync(GetReceivedDocumentsRequest, new GetReceivedDocumentsPayload
+                    await hostChannel.SendMessageAsync(GetReceivedDocumentsRequest, new GetReceivedDocumentsPayload
                     {
                         WorkspaceOrgId = workspaceOrgId,
                         SubtenantExternalRefId = subtenantExternalRefId,

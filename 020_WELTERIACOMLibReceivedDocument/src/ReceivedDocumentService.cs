@@ -586,16 +586,16 @@ public class ReceivedDocumentService : IReceivedDocumentService
                 // smaller than the number of items in the Documents array.
                 if (item is not JsonObject docObj) continue;
                 var entry = new DocumentEntry();
-                docObj.TryGetString("DocumentId", out var v1); entry.DocumentId = v1 ?? "";
-                docObj.TryGetString("DocumentNumber", out var v2); entry.DocumentNumber = v2 ?? "";
-                docObj.TryGetString("DocumentType", out var v3); entry.DocumentType = v3 ?? "";
-                docObj.TryGetString("Status", out var v4); entry.Status = v4 ?? "";
-                docObj.TryGetString("DocumentDate", out var v5); entry.DocumentDate = v5 ?? "";
-                docObj.TryGetString("CreatedOn", out var v6); entry.CreatedOn = v6 ?? "";
-                docObj.TryGetString("Sender", out var v7); entry.Sender = v7 ?? "";
-                docObj.TryGetString("Recipient", out var v8); entry.Recipient = v8 ?? "";
-                docObj.TryGetString("TaxInclusiveAmount", out var v9); entry.TaxInclusiveAmount = v9 ?? "";
-                docObj.TryGetString("TaxInclusiveCurrency", out var v10); entry.TaxInclusiveCurrency = v10 ?? "";
+                docObj.TryGetString("DocumentId", out var documentId); entry.DocumentId = documentId ?? "";
+                docObj.TryGetString("DocumentNumber", out var documentNumber); entry.DocumentNumber = documentNumber ?? "";
+                docObj.TryGetString("DocumentType", out var documentType); entry.DocumentType = documentType ?? "";
+                docObj.TryGetString("Status", out var documentStatus); entry.Status = documentStatus ?? "";
+                docObj.TryGetString("DocumentDate", out var documentDate); entry.DocumentDate = documentDate ?? "";
+                docObj.TryGetString("CreatedOn", out var createdOn); entry.CreatedOn = createdOn ?? "";
+                docObj.TryGetString("Sender", out var sender); entry.Sender = sender ?? "";
+                docObj.TryGetString("Recipient", out var recipient); entry.Recipient = recipient ?? "";
+                docObj.TryGetString("TaxInclusiveAmount", out var taxInclusiveAmount); entry.TaxInclusiveAmount = taxInclusiveAmount ?? "";
+                docObj.TryGetString("TaxInclusiveCurrency", out var taxInclusiveCurrency); entry.TaxInclusiveCurrency = taxInclusiveCurrency ?? "";
                 entries.Add(entry);
             }
         }
