@@ -246,9 +246,9 @@ namespace WELTERIA.Client.Win32.IO.Pipes
 
             private async Task WritePipeMessageAsync(StreamWriter writer, PipeMessage pipeMessage)
             {
-                var payloadString = pipeMessage.JsonSerializeToString();
-                _log.Debug($"Sending message to host: {payloadString}");
-                await writer.WriteLineAsync(payloadString);
+                var messageJson = pipeMessage.JsonSerializeToString();
+                _log.Debug($"Sending message to host: {messageJson}");
+                await writer.WriteLineAsync(messageJson);
                 _log.Debug($"Message sent.");
             }
         }

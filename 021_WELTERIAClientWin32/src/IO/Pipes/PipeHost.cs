@@ -368,9 +368,9 @@ namespace WELTERIA.Client.Win32.IO.Pipes
 
             private async Task WritePipeMessageAsync(StreamWriter writer, PipeMessage pipeMessage) 
             {
-                var payloadString = pipeMessage.JsonSerializeToString();
-                _log.Debug($"Sending client message: {payloadString}");
-                await writer.WriteLineAsync(payloadString);
+                var messageJson = pipeMessage.JsonSerializeToString();
+                _log.Debug($"Sending client message: {messageJson}");
+                await writer.WriteLineAsync(messageJson);
                 _log.Debug($"Client message sent.");
             }
 
