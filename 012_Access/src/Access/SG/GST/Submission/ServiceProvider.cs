@@ -1,3 +1,4 @@
+using Access.SG.GST.Core.Constants;
 using Access.SG.GST.Core.Models;
 using Access.SG.GST.JsonConverter;
 using Access.SG.GST.JsonConverter.Models;
@@ -71,12 +72,12 @@ namespace Access.SG.GST.Submission
             // means the shell opened the page and 2 means the fallback browser did.
             if (!r.Success)
             {
-                return new SubmitGstResult() { BrowserLaunchStatus = -1, Message = r.Message};
+                return new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.Failed, Message = r.Message};
             }
 
             if (string.IsNullOrEmpty(r.Url))
             {
-                return new SubmitGstResult() { BrowserLaunchStatus = 0, Message = r.Message };
+                return new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.NoUrl, Message = r.Message };
             }
 
             // Only absolute http or https addresses reach Process.Start, so a returned value can't
@@ -84,7 +85,7 @@ namespace Access.SG.GST.Submission
             if (!Uri.TryCreate(r.Url, UriKind.Absolute, out var submissionUri)
                 || (submissionUri.Scheme != Uri.UriSchemeHttps && submissionUri.Scheme != Uri.UriSchemeHttp))
             {
-                return new SubmitGstResult() { BrowserLaunchStatus = -1, Message = "The submission page address is not a web address." };
+                return new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.Failed, Message = "The submission page address is not a web address." };
             }
 
             try
@@ -92,19 +93,19 @@ namespace Access.SG.GST.Submission
                 // UseShellExecute hands the address to the default browser; without it the address
                 // would be run as an executable path.
                 Process.Start(new ProcessStartInfo() { FileName = submissionUri.AbsoluteUri, UseShellExecute = true });
-                var result = new SubmitGstResult() { BrowserLaunchStatus = 1 };
+                var result = new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.DefaultBrowser };
                 return result;
             }
             catch (System.ComponentModel.Win32Exception)
             {   
                 // An exception thrown here is not caught and goes back to the COM caller.
                 Process.Start("IExplore.exe", submissionUri.AbsoluteUri);
-                var result = new SubmitGstResult() { BrowserLaunchStatus = 2 };
+                var result = new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.IExplorer };
                 return result;
             }
             catch (Exception ex)
             {
-                var result = new SubmitGstResult() { BrowserLaunchStatus = -1, Message = ex.Message };
+                var result = new SubmitGstResult() { BrowserLaunchStatus = BrowserLaunch.Failed, Message = ex.Message };
                 return result;
             }
         }
@@ -159,55 +160,55 @@ namespace Access.SG.GST.Submission
             return await PostAsync(_uriCancelGstSubmission, string.Empty, _session).GetResultAsync<SubmitF5F8ReturnCorpPassResponse>().ConfigureAwait(false);
         }
 
-        private async Task<HttpResponseMessage> GetAsync(string apiName, ISession headers, string signature = null)
+        private async Task<HttpResponseMessage> GetAsync(string requestUri, ISession session, string signature = null)
         {
-            var requestMessage = new HttpRequestMessage(HttpMethod.Get, apiName);
-            AddHeaders(requestMessage, headers, signature);
+            var requestMessage = new HttpRequestMessage(HttpMethod.Get, requestUri);
+            AddHeaders(requestMessage, session, signature);
 
             return await _httpClient.SendAsync(requestMessage).ConfigureAwait(false);
         }
 
-        private async Task<HttpResponseMessage> PostAsync(string apiName, string jsonContent, ISession headers, string signature = null)
+        private async Task<HttpResponseMessage> PostAsync(string requestUri, string jsonContent, ISession session, string signature = null)
         {
-            var requestMessage = new HttpRequestMessage(HttpMethod.Post, apiName)
+            var requestMessage = new HttpRequestMessage(HttpMethod.Post, requestUri)
             {
                 Content = new StringContent(jsonContent ?? string.Empty, Encoding.UTF8, "application/json")
             };
-            AddHeaders(requestMessage, headers, signature);
+            AddHeaders(requestMessage, session, signature);
 
             return await _httpClient.SendAsync(requestMessage).ConfigureAwait(false);
         }
 
-        private void AddHeaders(HttpRequestMessage request, ISession headers, string signature = null)
+        private void AddHeaders(HttpRequestMessage request, ISession session, string signature = null)
         {
-            if (headers == null)
+            if (session == null)
             {
                 return;
             }
-            if (!string.IsNullOrEmpty(headers.RequestId))
+            if (!string.IsNullOrEmpty(session.RequestId))
             {
-                request.Headers.Add("X-Gst-RequestId", headers.RequestId);
+                request.Headers.Add("X-Gst-RequestId", session.RequestId);
             }
-            if (!string.IsNullOrEmpty(headers.ClientId))
+            if (!string.IsNullOrEmpty(session.ClientId))
             {
-                request.Headers.Add("X-Gst-ClientId", headers.ClientId);
+                request.Headers.Add("X-Gst-ClientId", session.ClientId);
             }
-            if (!string.IsNullOrEmpty(headers.BusinessName))
+            if (!string.IsNullOrEmpty(session.BusinessName))
             {
-                request.Headers.Add("X-Gst-BusinessName", headers.BusinessName);
+                request.Headers.Add("X-Gst-BusinessName", session.BusinessName);
             }
-            if (!string.IsNullOrEmpty(headers.Timestamp))
+            if (!string.IsNullOrEmpty(session.Timestamp))
             {
-                request.Headers.Add("X-Gst-Timestamp", headers.Timestamp);
+                request.Headers.Add("X-Gst-Timestamp", session.Timestamp);
             }
-            if (!string.IsNullOrEmpty(headers.Scope))
+            if (!string.IsNullOrEmpty(session.Scope))
             {
-                request.Headers.Add("X-Gst-Scope", headers.Scope);
+                request.Headers.Add("X-Gst-Scope", session.Scope);
             }
 
             // TaxAgent is always sent, as "True" or "False", even when every string header is
             // empty.
-            request.Headers.Add("X-Gst-TaxAgent", headers.TaxAgent.ToString());
+            request.Headers.Add("X-Gst-TaxAgent", session.TaxAgent.ToString());
             if (!string.IsNullOrEmpty(signature))
             {
                 request.Headers.Add("X-Gst-Signature", signature);

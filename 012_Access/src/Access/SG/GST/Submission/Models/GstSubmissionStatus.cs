@@ -1,3 +1,4 @@
+using Access.SG.GST.Core.Constants;
 using IRAS.APIServiceClient.Models.Gst;
 using System.Runtime.InteropServices;
 
@@ -21,7 +22,7 @@ namespace Access.SG.GST.Submission.Models
         /// 9 is what a missing response or return code reads as, which lets callers tell it apart
         /// from a value the gateway sent.
         /// </summary>
-        public int ReturnCode => Response?.ReturnCode ?? 9;
+        public int ReturnCode => Response?.ReturnCode ?? (int)ReturnCodes.InProgress;
 
         public string Message => Response?.Info?.Message;
 
