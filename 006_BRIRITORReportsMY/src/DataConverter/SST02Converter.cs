@@ -319,7 +319,7 @@ namespace BRIRITOR.Reports.MY.DataConverter
                     );
                 }
                 // Service tax due starts from the 11c value and then adds the item 8 tax below.
-                // The order matters because line 299 uses `+=`.
+                // The order matters because the item 8 tax is added with `+=` below.
                 result.TaxTotalValue = result.TaxValueItems11c;
                 if (!StringUtils.IsNullOrEmpty(model.TaxCodesMapping.TaxServ08))
                 {
@@ -791,12 +791,12 @@ namespace BRIRITOR.Reports.MY.DataConverter
         }
 
         /// <summary>
-        /// Despite its variable names, this sums line amounts, not quantities.
+        /// Line amounts of invoices and debit notes, less those of credit notes.
         /// </summary>
         private decimal Formula17TaxSales(List<DataModels.SST02.SourceEntry> sourceEntries, string[] taxCodeMapping)
         {
-            var totalQtySlsInv = 0.00M;
-            var totalQtySlsCrN = 0.00M;
+            var totalAmountSlsInv = 0.00M;
+            var totalAmountSlsCrN = 0.00M;
             foreach (var entry in sourceEntries)
             {
                 if (
@@ -807,7 +807,7 @@ namespace BRIRITOR.Reports.MY.DataConverter
                     {
                         if (StringUtils.Contain(taxCodeMapping, line.TaxCode))
                         {
-                            totalQtySlsInv += line.AmountLocal;
+                            totalAmountSlsInv += line.AmountLocal;
                         }
                     }
                 }
@@ -819,21 +819,21 @@ namespace BRIRITOR.Reports.MY.DataConverter
                     {
                         if (StringUtils.Contain(taxCodeMapping, line.TaxCode))
                         {
-                            totalQtySlsCrN += line.AmountLocal;
+                            totalAmountSlsCrN += line.AmountLocal;
                         }
                     }
                 }
             }
-            return MathUtils.RoundingDefault(totalQtySlsInv - totalQtySlsCrN);
+            return MathUtils.RoundingDefault(totalAmountSlsInv - totalAmountSlsCrN);
         }
 
         /// <summary>
-        /// Despite its variable names, this sums tax amounts, not quantities.
+        /// Tax amounts of invoices and debit notes, less those of credit notes.
         /// </summary>
         private decimal Formula17TaxPayable(List<DataModels.SST02.SourceEntry> sourceEntries, string[] taxCodeMapping)
         {
-            var totalQtySlsInv = 0.00M;
-            var totalQtySlsCrN = 0.00M;
+            var totalTaxSlsInv = 0.00M;
+            var totalTaxSlsCrN = 0.00M;
             foreach (var entry in sourceEntries)
             {
                 if (
@@ -844,7 +844,7 @@ namespace BRIRITOR.Reports.MY.DataConverter
                     {
                         if (StringUtils.Contain(taxCodeMapping, line.TaxCode))
                         {
-                            totalQtySlsInv += line.TaxAmountLocal;
+                            totalTaxSlsInv += line.TaxAmountLocal;
                         }
                     }
                 }
@@ -856,12 +856,12 @@ namespace BRIRITOR.Reports.MY.DataConverter
                     {
                         if (StringUtils.Contain(taxCodeMapping, line.TaxCode))
                         {
-                            totalQtySlsCrN += line.TaxAmountLocal;
+                            totalTaxSlsCrN += line.TaxAmountLocal;
                         }
                     }
                 }
             }
-            return MathUtils.RoundingDefault(totalQtySlsInv - totalQtySlsCrN);
+            return MathUtils.RoundingDefault(totalTaxSlsInv - totalTaxSlsCrN);
         }
         /// <summary>
         /// Net sales value for the codes: invoices and debit notes minus credit notes, plus

@@ -78,7 +78,7 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
             // I/O.
             await Task.Run(() =>
             {
-                GenerateSSTO2APDF(model, false, filePath);
+                GenerateSST02APDF(model, false, filePath);
             }).ConfigureAwait(continueOnCapturedContext);
 
             ProcesingState = ReportGeneratorState.PDFCompleted;
@@ -95,7 +95,7 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
 
             await Task.Run(() =>
             {
-                GenerateSSTO2APDF(model, true, filePath);
+                GenerateSST02APDF(model, true, filePath);
             }).ConfigureAwait(continueOnCapturedContext);
 
             ProcesingState = ReportGeneratorState.PDFDraftCompleted;
@@ -110,7 +110,7 @@ namespace BRIRITOR.Reports.MY.ReportGenerator
         /// Every field name used here must exist in both templates, because indexing a missing
         /// field fails the whole generation.
         /// </summary>
-        private void GenerateSSTO2APDF(SST02A model, bool draft, string filePath)
+        private void GenerateSST02APDF(SST02A model, bool draft, string filePath)
         {
            
             using (PdfDocument doc = PdfReader.Open(draft ? _templateWatermarkPath : _templatePath, PdfDocumentOpenMode.Modify))
