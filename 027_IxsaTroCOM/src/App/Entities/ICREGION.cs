@@ -60,13 +60,13 @@ namespace IxsaTro.COM.App.Entities
         /// </summary>
         internal static readonly object[,] VfpDataStructureArr = new object[7, 4]
         {
-          {  (object) "REGION", (object) "C", (object) 12, (object) 0},
-          {  (object) "DESP", (object) "C", (object) 40, (object) 0},
-          {  (object) "TARGET", (object) "N", (object) 17, (object) 2},
-          {  (object) "CREATED_BY", (object) "C", (object) 8, (object) 0},
-          {  (object) "UPDATED_BY", (object) "C", (object) 8, (object) 0},
-          {  (object) "CREATED_ON", (object) "T", (object) 8, (object) 0},
-          {  (object) "UPDATED_ON", (object) "T", (object) 8, (object) 0}
+          {  "REGION", "C", 12, 0},
+          {  "DESP", "C", 40, 0},
+          {  "TARGET", "N", 17, 2},
+          {  "CREATED_BY", "C", 8, 0},
+          {  "UPDATED_BY", "C", 8, 0},
+          {  "CREATED_ON", "T", 8, 0},
+          {  "UPDATED_ON", "T", 8, 0}
         };
     
         /// <summary>

@@ -18,9 +18,9 @@ namespace IxsaTro.COM.Core.Table
 			InternalLog.Debug("CreateEntity()");
 			// The app entity is assigned separately because the new() constraint allows no
 			// arguments.
-			var iEntity = new TEntity(); // instantiate new iEntity of type TEntity
-			iEntity.AppEntity = new TAppEntity(); // instantiate new, empty app entity and assign it to iEntity
-			return iEntity;
+			var entity = new TEntity(); // instantiate new entity of type TEntity
+			entity.AppEntity = new TAppEntity(); // instantiate new, empty app entity and assign it to entity
+			return entity;
 		}
 
 		/// <summary>
