@@ -364,9 +364,9 @@ namespace BRIRITOR.Reports.MY.WinView
             this.PaymentDueDate = uxDateTimePickerPaymentDueDate.Value;
         }
         /// <summary>
-        /// Mirrors the declaration date picker into DeclarationDate on each change.
+        /// Mirrors the declaration date picker into DeclarationDate when the picker is left.
         /// </summary>
-        private void uxDateTimePickerDeclarationDate_ValueChanged(object sender, EventArgs e)
+        private void uxDateTimePickerDeclarationDate_Leave(object sender, EventArgs e)
         {
             this.DeclarationDate = uxDateTimePickerDeclarationDate.Value;
         }

@@ -1161,7 +1161,7 @@ namespace BRIRITOR.Reports.MY.WinView
             //
             // uxPanelGroupPartB1
             //
-            uxPanelGroupPartB1.Anchor = ((System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top));
+            uxPanelGroupPartB1.Anchor = System.Windows.Forms.AnchorStyles.Top;
             uxPanelGroupPartB1.BackColor = System.Drawing.Color.White;
             uxPanelGroupPartB1.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             uxPanelGroupPartB1.Controls.Add(uxPanelPartB1NetTotal);

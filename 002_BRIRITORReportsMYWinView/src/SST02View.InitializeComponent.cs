@@ -578,7 +578,7 @@ namespace BRIRITOR.Reports.MY.WinView
             this.uxDateTimePickerDeclarationDate.RightToLeft = RightToLeft.No;
             this.uxDateTimePickerDeclarationDate.Size = new Size(185, 21);
             this.uxDateTimePickerDeclarationDate.TabIndex = 1;
-            this.uxDateTimePickerDeclarationDate.Leave += new EventHandler(this.uxDateTimePickerDeclarationDate_ValueChanged);
+            this.uxDateTimePickerDeclarationDate.Leave += new EventHandler(this.uxDateTimePickerDeclarationDate_Leave);
             this.panel16.BackColor = Color.Transparent;
             this.panel16.Controls.Add(this.uxLabel26);
             this.panel16.Controls.Add(this.label67);
