@@ -14,7 +14,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay
         {
             // Converts major units to minor units, e.g. 12.34 becomes 1234; a fraction below one
             // minor unit is truncated by the int cast.
-            int pow = 100;
+            int minorUnitFactor = 100;
 
             // The id takes the form "APY:{merchantId}:{DplId}", so the same link id under two
             // merchants yields two distinct records.
@@ -30,7 +30,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay
 
             info.InstructedAmount = new AmountInfo
             {
-                Amount = (int?)(directPaymentInfo.Amount * pow), //should not null
+                Amount = (int?)(directPaymentInfo.Amount * minorUnitFactor), //should not null
                 Currency = directPaymentInfo.CurrCode
             };
 

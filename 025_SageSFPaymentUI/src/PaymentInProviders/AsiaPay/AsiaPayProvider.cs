@@ -268,7 +268,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 				{
 					paymentId = ExtractPaymentId(paymentId.Replace("APY:", string.Empty), _merchantId);
 
-					var paymentinfo = await RetreivePaymentByIdAsync(paymentId);
+					var paymentinfo = await RetrievePaymentByIdAsync(paymentId);
 
 					if (paymentinfo.ResultCode == "1")
 					{
@@ -339,7 +339,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 					paymentId = ExtractPaymentId(paymentId.Replace("APY:", string.Empty), _merchantId);
 
-					var getpayment = await RetreivePaymentByIdAsync(paymentId);
+					var getpayment = await RetrievePaymentByIdAsync(paymentId);
 
 					if (getpayment.ResultCode == "1")
 					{
@@ -394,7 +394,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 					List<DirectPaymentSubmissionInfo> nativePaymentSubmissions = new List<DirectPaymentSubmissionInfo>();
 
-					var getpayment = await RetreivePaymentByIdAsync(paymentId);
+					var getpayment = await RetrievePaymentByIdAsync(paymentId);
 
 					if (getpayment.ResultCode == "1")
 					{
@@ -404,14 +404,14 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 					}
 
-					var orderInfos =await RetreiveTransactionListAsync(getpayment.OrderRef);
+					var orderInfos =await RetrieveTransactionListAsync(getpayment.OrderRef);
 
-					foreach (var i in orderInfos)
+					foreach (var orderInfo in orderInfos)
 					{
-						if (i.OrderStatus.NotNullNorEmpty())
+						if (orderInfo.OrderStatus.NotNullNorEmpty())
 						{
-							i.DplId = getpayment.DplId;
-							nativePaymentSubmissions.Add(i);
+							orderInfo.DplId = getpayment.DplId;
+							nativePaymentSubmissions.Add(orderInfo);
 						}
 					}
 
@@ -440,7 +440,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 			
 			private async Task<bool> IsPaymentExistAsync(IPaymentTransactionInfo paymentTransaction)
 			{
-				var existingPayment = await RetreivePaymentByOrderRefAsync(paymentTransaction.RemittanceInformation.Reference);
+				var existingPayment = await RetrievePaymentByOrderRefAsync(paymentTransaction.RemittanceInformation.Reference);
 				if (existingPayment.ResultCode == "0" && existingPayment.OrderRef == paymentTransaction.RemittanceInformation.Reference)
 				{
 					return true;
@@ -744,7 +744,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 				var orderStatuses = new List<DirectPaymentSubmissionInfo>();
 
 				var hasAccepted = false;
-				var hasAccetpedAdj = false;
+				var hasAcceptedAdj = false;
 				var hasRequestRefund = false;
 				var hasRefunded = false;
 				var hasVoid = false;
@@ -763,7 +763,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					else if (orderStatus == "Accepted_Adj")
 					{
-						hasAccetpedAdj = true;
+						hasAcceptedAdj = true;
 					}
 					else if (orderStatus == "RequestRefund" || orderStatus == "RequestPartialRefund")
 					{
@@ -794,7 +794,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 				orderStatuses.Sort((x, y) => (int)(x.TxTime - y.TxTime).TotalSeconds);
 
-				if (hasAccepted && !hasAccetpedAdj && !hasRefunded && !hasVoid)
+				if (hasAccepted && !hasAcceptedAdj && !hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Accepted");
 					DirectPaymentSubmissionInfo acceptedTransaction = null;
@@ -818,7 +818,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					return acceptedTransaction;
 				}
-				else if (hasRequestRefund && !hasAccetpedAdj && !hasRefunded && !hasVoid)
+				else if (hasRequestRefund && !hasAcceptedAdj && !hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: RequestRefund");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -842,7 +842,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					return refundedTransaction;
 				}
-				else if (!hasAccepted && hasAccetpedAdj && hasRefunded && !hasVoid)
+				else if (!hasAccepted && hasAcceptedAdj && hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Adjusted");
 					DirectPaymentSubmissionInfo adjustedTransaction = null;
@@ -884,7 +884,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					adjustedTransaction.OrderStatus = (refunded < paid) ? "PARTIALLY_REFUNDED" : "REFUNDED";
 					return adjustedTransaction;
 				}
-				else if (!hasAccepted && !hasAccetpedAdj && hasRefunded && !hasVoid)
+				else if (!hasAccepted && !hasAcceptedAdj && hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Refunded");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -915,7 +915,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					refundedTransaction.OrderStatus = (refunded < paid) ? "PARTIALLY_REFUNDED" : "REFUNDED";
 					return refundedTransaction;
 				}
-				else if (!hasAccepted && !hasAccetpedAdj && !hasRefunded && hasVoid)
+				else if (!hasAccepted && !hasAcceptedAdj && !hasRefunded && hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Voided");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -943,11 +943,11 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					return refundedTransaction;
 				}
 
-				_contextLogger.Warning($"Unhandled proces combination: Accepted = {hasAccepted}, Accepted_Adj = {hasAccetpedAdj}, PartialRefunded = {hasRefunded}, Voided = {hasVoid}");
+				_contextLogger.Warning($"Unhandled proces combination: Accepted = {hasAccepted}, Accepted_Adj = {hasAcceptedAdj}, PartialRefunded = {hasRefunded}, Voided = {hasVoid}");
 				return null;
 			}
 
-			private async Task<DirectPaymentInfo> RetreivePaymentAsync(Dictionary<string, string> parameters)
+			private async Task<DirectPaymentInfo> RetrievePaymentAsync(Dictionary<string, string> parameters)
 			{
 				parameters["actionType"] = "Query";
 				_contextLogger.Log("RetreivePayment", parameters);
@@ -993,21 +993,21 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 				return paymentInfo;
 			}
 
-			private Task<DirectPaymentInfo> RetreivePaymentByIdAsync(string paymentId)
+			private Task<DirectPaymentInfo> RetrievePaymentByIdAsync(string paymentId)
 			{
 				var parameters = new Dictionary<string, string>();
 				parameters["dplId"] = paymentId;
-				return RetreivePaymentAsync(parameters);
+				return RetrievePaymentAsync(parameters);
 			}
 
-			private Task<DirectPaymentInfo> RetreivePaymentByOrderRefAsync(string orderRef)
+			private Task<DirectPaymentInfo> RetrievePaymentByOrderRefAsync(string orderRef)
 			{
 				var parameters = new Dictionary<string, string>();
 				parameters["orderRef"] = orderRef;
-				return RetreivePaymentAsync(parameters);
+				return RetrievePaymentAsync(parameters);
 			}
 
-			private async Task<List<DirectPaymentSubmissionInfo>> RetreiveTransactionListAsync(string orderRef)
+			private async Task<List<DirectPaymentSubmissionInfo>> RetrieveTransactionListAsync(string orderRef)
 			{
 				var parameters = new Dictionary<string, string>();
 				parameters["actionType"] = "Query";
@@ -1023,7 +1023,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 				var orderStatuses = new List<DirectPaymentSubmissionInfo>();
 
 				var hasAccepted = false;
-				var hasAccetpedAdj = false;
+				var hasAcceptedAdj = false;
 				var hasRequestRefund = false;
 				var hasRefunded = false;
 				var hasVoid = false;
@@ -1042,7 +1042,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					else if (orderStatus == "Accepted_Adj")
 					{
-						hasAccetpedAdj = true;
+						hasAcceptedAdj = true;
 					}
 					else if (orderStatus == "RequestRefund" || orderStatus == "RequestPartialRefund")
 					{
@@ -1076,7 +1076,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 
 				orderStatuses.Sort((x, y) => (int)(x.TxTime - y.TxTime).TotalSeconds);
 
-				if (hasAccepted && !hasAccetpedAdj && !hasRefunded && !hasVoid)
+				if (hasAccepted && !hasAcceptedAdj && !hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Accepted");
 					DirectPaymentSubmissionInfo acceptedTransaction = null;
@@ -1100,7 +1100,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					return new List<DirectPaymentSubmissionInfo>() { acceptedTransaction };
 				}
-				else if (hasRequestRefund && !hasAccetpedAdj && !hasRefunded && !hasVoid)
+				else if (hasRequestRefund && !hasAcceptedAdj && !hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: RequestRefund");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -1124,7 +1124,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					}
 					return new List<DirectPaymentSubmissionInfo>() { refundedTransaction };
 				}
-				else if (!hasAccepted && hasAccetpedAdj && hasRefunded && !hasVoid)
+				else if (!hasAccepted && hasAcceptedAdj && hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Adjusted");
 					DirectPaymentSubmissionInfo adjustedTransaction = null;
@@ -1162,7 +1162,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					adjustedTransaction.Amount = paid;
 					return new List<DirectPaymentSubmissionInfo>() { adjustedTransaction };
 				}
-				else if (!hasAccepted && !hasAccetpedAdj && hasRefunded && !hasVoid)
+				else if (!hasAccepted && !hasAcceptedAdj && hasRefunded && !hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Refunded");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -1189,7 +1189,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					refundedTransaction.Amount = paid;
 					return new List<DirectPaymentSubmissionInfo>() { refundedTransaction };
 				}
-				else if (!hasAccepted && !hasAccetpedAdj && !hasRefunded && hasVoid)
+				else if (!hasAccepted && !hasAcceptedAdj && !hasRefunded && hasVoid)
 				{
 					_contextLogger.Info("Transaction process: Voided");
 					DirectPaymentSubmissionInfo refundedTransaction = null;
@@ -1217,7 +1217,7 @@ namespace Sage.SF.Payment.UI.PaymentInProviders.AsiaPay {
 					return new List<DirectPaymentSubmissionInfo>() { refundedTransaction };
 				}
 
-				_contextLogger.Warning($"Unhandled proces combination: Accepted = {hasAccepted}, Accepted_Adj = {hasAccetpedAdj}, PartialRefunded = {hasRefunded}, Voided = {hasVoid}");
+				_contextLogger.Warning($"Unhandled proces combination: Accepted = {hasAccepted}, Accepted_Adj = {hasAcceptedAdj}, PartialRefunded = {hasRefunded}, Voided = {hasVoid}");
 				return new List<DirectPaymentSubmissionInfo>() { };
 			}
 
