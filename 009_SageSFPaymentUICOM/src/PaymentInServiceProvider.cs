@@ -115,7 +115,7 @@ namespace Sage.SF.Payment.UI.COM
                 {
                     if (_serviceProvider.ExceptionCaught == null)
                         throw;
-                    _serviceProvider.ExceptionCaught?.Invoke(e.Message, e.ToString(), -1000);
+                    _serviceProvider.ExceptionCaught?.Invoke(e.Message, e.ToString(), (int)Enums.PaymentError.Other);
                 }
             }
             
@@ -133,7 +133,7 @@ namespace Sage.SF.Payment.UI.COM
                 {
                     if (_serviceProvider.ExceptionCaught == null)
                         throw;
-                    _serviceProvider.ExceptionCaught?.Invoke(e.Message, e.ToString(), -1000);
+                    _serviceProvider.ExceptionCaught?.Invoke(e.Message, e.ToString(), (int)Enums.PaymentError.Other);
                 }
                 // Reached only after an event was raised, so callers then receive null or zero.
                 return default(TResult);

@@ -45,7 +45,7 @@ namespace Sage.SF.Payment.UI.COM.Models
       // The cast requires the product info to be this assembly's ProductInfo class; any other
       // ICOMProductInfo implementation throws InvalidCastException.
       var productInfo = ((ProductInfo)comProductInfo).CreateInfo();
-      var logger = comLogger == null ? NullLogger.Instance : (ILogger)new LoggerProxy(comLogger);
+      var logger = comLogger == null ? NullLogger.Instance : new LoggerProxy(comLogger);
 
       // The provider type must have a public constructor taking the product info and a logger in
       // that order, and must implement IPaymentInServiceProvider.
