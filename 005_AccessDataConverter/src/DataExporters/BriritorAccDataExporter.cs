@@ -152,25 +152,25 @@ namespace AccessDataConverter.DataExporters
             // other side's amount column unset.
             foreach (var srcRow in source.Rows)
             {
-                var row1 = target.Rows.AddRow();
-                row1[ColDEBITACC] = srcRow[ColDEBITACC];
-                row1[ColFPERIOD] = srcRow[ColFPERIOD];
-                row1[ColDATE] = srcRow[ColDATE];
-                row1[ColREFERENCE] = batchReference;
-                row1[ColREFNO] = srcRow[ColREFNO];
-                row1[ColDESP] = srcRow[ColDESP];
-                row1[ColDESPA] = srcRow[ColDESPA];
-                row1[ColDEBITAMT] = srcRow[ColDEBITAMT];
+                var debitRow = target.Rows.AddRow();
+                debitRow[ColDEBITACC] = srcRow[ColDEBITACC];
+                debitRow[ColFPERIOD] = srcRow[ColFPERIOD];
+                debitRow[ColDATE] = srcRow[ColDATE];
+                debitRow[ColREFERENCE] = batchReference;
+                debitRow[ColREFNO] = srcRow[ColREFNO];
+                debitRow[ColDESP] = srcRow[ColDESP];
+                debitRow[ColDESPA] = srcRow[ColDESPA];
+                debitRow[ColDEBITAMT] = srcRow[ColDEBITAMT];
 
-                var row2 = target.Rows.AddRow();
-                row2[ColCREDITACC] = srcRow[ColCREDITACC];
-                row2[ColFPERIOD] = srcRow[ColFPERIOD];
-                row2[ColDATE] = srcRow[ColDATE];
-                row2[ColREFERENCE] = batchReference;
-                row2[ColREFNO] = srcRow[ColREFNO];
-                row2[ColDESP] = srcRow[ColDESP];
-                row2[ColDESPA] = srcRow[ColDESPA];
-                row2[ColCREDITAMT] = srcRow[ColCREDITAMT];
+                var creditRow = target.Rows.AddRow();
+                creditRow[ColCREDITACC] = srcRow[ColCREDITACC];
+                creditRow[ColFPERIOD] = srcRow[ColFPERIOD];
+                creditRow[ColDATE] = srcRow[ColDATE];
+                creditRow[ColREFERENCE] = batchReference;
+                creditRow[ColREFNO] = srcRow[ColREFNO];
+                creditRow[ColDESP] = srcRow[ColDESP];
+                creditRow[ColDESPA] = srcRow[ColDESPA];
+                creditRow[ColCREDITAMT] = srcRow[ColCREDITAMT];
             }
 
             // Export to *.csv

@@ -216,8 +216,8 @@ namespace AccessDataConverter.DataExporters
                         // A field may chain several processor Ids separated by commas, and they
                         // run left to right. Names are not trimmed, so "a, b" looks up " b". An
                         // unknown Id throws here, before any row is processed.
-                        string[] valueProcessors = f.ValueProcessor?.Split(',');
-                        return valueProcessors?.Select(vp => (
+                        string[] valueProcessorIds = f.ValueProcessor?.Split(',');
+                        return valueProcessorIds?.Select(vp => (
                             SelectValueProcessor(vp, valueProcessorLut))).ToArray();
                     })
                     .ToArray();
