@@ -84,14 +84,14 @@ namespace GarbeVel.Client
 
             // The server is always asked as well, even after a fresh cache hit, and its value
             // overwrites the cached one when it arrives.
-            RetrievefromServerAsync(cachedConfigFilepath);
+            RetrieveFromServerAsync(cachedConfigFilepath);
         }
 
         /// <summary>
         /// async void: the caller cannot await or observe this, and every failure is swallowed,
         /// leaving the previous interval in place.
         /// </summary>
-        private async static void RetrievefromServerAsync(string cachedConfigFilepath)
+        private async static void RetrieveFromServerAsync(string cachedConfigFilepath)
         {
             Logger.WriteLine($"[RssManager] Reading config from server.");
 
