@@ -182,7 +182,7 @@ namespace WELTERIA.Client
             {
                 // An unknown type name is ignored instead of throwing.
                 var type = asm.GetType(parts[1], throwOnError: false, ignoreCase: true);
-                if (type != null && TryCreateMesssageHandler(log, config, type, out var handler, parts.Skip(2).ToArray()))
+                if (type != null && TryCreateMessageHandler(log, config, type, out var handler, parts.Skip(2).ToArray()))
                 {
                     yield return handler;
                 }
@@ -194,7 +194,7 @@ namespace WELTERIA.Client
                 {
                     // Without a type name the parts hold no arguments, so factories get an empty
                     // array.
-                    if (TryCreateMesssageHandler(log, config, type, out var handler, parts.Skip(2).ToArray()))
+                    if (TryCreateMessageHandler(log, config, type, out var handler, parts.Skip(2).ToArray()))
                     {
                         yield return handler;
                     }
@@ -206,7 +206,7 @@ namespace WELTERIA.Client
         /// A factory type is used as is; otherwise a nested "+Factory" type is tried, then any type
         /// whose name ends in the type's name plus "Factory".
         /// </summary>
-        private static bool TryCreateMesssageHandler(ILog log, AppConfig config, Type type, out IMessageHandler messageHandler, params string[] args)
+        private static bool TryCreateMessageHandler(ILog log, AppConfig config, Type type, out IMessageHandler messageHandler, params string[] args)
         {
             if (typeof(IMessageHandlerFactory).IsAssignableFrom(type))
             {
