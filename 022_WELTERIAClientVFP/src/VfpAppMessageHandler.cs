@@ -62,31 +62,31 @@ public partial class VfpAppMessageHandler : AppMessageHandler {
         Log = log.Root.CreateSubLog(AppId);
 
         FixParamBuilder<IVfpLogger> logParamBuilder = new("welteriaLogger", new VfpLogger(Log));
-        FixParamBuilder<IVfpResponseFactory> rspnsFactoryParamBuilder = new("welteriaResponseFactory", new VfpResponseFactory());
+        FixParamBuilder<IVfpResponseFactory> responseFactoryParamBuilder = new("welteriaResponseFactory", new VfpResponseFactory());
         InstanceParamBuilder<IVfpObjectWriter> objParamBuilder = new("welteriaResponseObject", (vfpContext, vfpMethodParam) => vfpContext.Response.WithObject());
         InstanceParamBuilder<IVfpListWriter> listParamBuilder = new("welteriaResponseList", (vfpContext, vfpMethodParam) => vfpContext.Response.WithList());
-        ContextParamBuilder ctxtParamBuilder = new("welteriaMessageContext");
-        ContextParamBuilder appCtxtParamBuilder = new("welteriaContext");
-        AppContextParamBuilder reqrCtxtParamBuilder = new();
-        AppContextIdParamBuilder reqrCtxtIdParamBuilder = new();
-        UserInfoParamBuilder usrInfoParamBuilder = new();
+        ContextParamBuilder messageContextParamBuilder = new("welteriaMessageContext");
+        ContextParamBuilder contextParamBuilder = new("welteriaContext");
+        AppContextParamBuilder appContextParamBuilder = new();
+        AppContextIdParamBuilder appContextIdParamBuilder = new();
+        UserInfoParamBuilder userInfoParamBuilder = new();
         MethodParamBuilder methodParamBuilder = new();
 
-        var rpcMthdInfoList = new List<System.Reflection.MethodInfo>();
-        foreach(var mthd_info in _vfpDispatcher.MethodInfos) {
+        var rpcMethodInfos = new List<System.Reflection.MethodInfo>();
+        foreach(var methodInfo in _vfpDispatcher.MethodInfos) {
             // Methods whose names start with "Welteria" are system hooks such as
             // WelteriaSysPopulateAppInfo and cannot be called remotely.
-            if(!mthd_info.Name.StartsWith("Welteria", StringComparison.OrdinalIgnoreCase)) {
-                rpcMthdInfoList.Add(mthd_info);
+            if(!methodInfo.Name.StartsWith("Welteria", StringComparison.OrdinalIgnoreCase)) {
+                rpcMethodInfos.Add(methodInfo);
             }
         }
 
         // The named convention comes first; each convention accepts only one JSON shape, so at
         // most one of them matches a given call.
-        _callConventionArr = GetSupportedCallConventions(rpcMthdInfoList,
-            logParamBuilder, rspnsFactoryParamBuilder, objParamBuilder, listParamBuilder,
-            ctxtParamBuilder, appCtxtParamBuilder, reqrCtxtParamBuilder, reqrCtxtIdParamBuilder,
-            usrInfoParamBuilder, methodParamBuilder).ToArray();
+        _callConventionArr = GetSupportedCallConventions(rpcMethodInfos,
+            logParamBuilder, responseFactoryParamBuilder, objParamBuilder, listParamBuilder,
+            messageContextParamBuilder, contextParamBuilder, appContextParamBuilder, appContextIdParamBuilder,
+            userInfoParamBuilder, methodParamBuilder).ToArray();
     }
 
     protected override void OnDispose(bool disposing) {

@@ -53,8 +53,8 @@ namespace WELTERIA.Client.VFP
                 return null;
             }
 
-            var type = Type.GetTypeCode(obj.GetType());
-            switch (type)
+            var typeCode = Type.GetTypeCode(obj.GetType());
+            switch (typeCode)
             {
                 // DBNull, the database null, maps to the same null as a missing value.
                 case TypeCode.DBNull: return null;
@@ -83,16 +83,16 @@ namespace WELTERIA.Client.VFP
                     // idempotent and shares the instance.
                     if (obj is VfpObject || obj is VfpList)
                         return obj;
-                    else if (obj is IJsonValue jsonObj)
+                    else if (obj is IJsonValue jsonValue)
                     {
-                        switch (jsonObj.ValueType)
+                        switch (jsonValue.ValueType)
                         {
-                            case JsonValueType.Object: return MapFromJsonObject((JsonObject)jsonObj);
-                            case JsonValueType.Array: return MapFromJsonArray((JsonArray)jsonObj);
-                            case JsonValueType.String: return (string)(JsonString)jsonObj;
-                            case JsonValueType.Number: return (decimal)(JsonNumber)jsonObj;
-                            case JsonValueType.Boolean: return (bool)(JsonBoolean)jsonObj;
-                            default: throw new ArgumentException($"Unknown {nameof(JsonValueType)}: {jsonObj.ValueType}", nameof(obj));
+                            case JsonValueType.Object: return MapFromJsonObject((JsonObject)jsonValue);
+                            case JsonValueType.Array: return MapFromJsonArray((JsonArray)jsonValue);
+                            case JsonValueType.String: return (string)(JsonString)jsonValue;
+                            case JsonValueType.Number: return (decimal)(JsonNumber)jsonValue;
+                            case JsonValueType.Boolean: return (bool)(JsonBoolean)jsonValue;
+                            default: throw new ArgumentException($"Unknown {nameof(JsonValueType)}: {jsonValue.ValueType}", nameof(obj));
                         }
                     }
                     else if (obj is IDictionary dictionary)
@@ -101,7 +101,7 @@ namespace WELTERIA.Client.VFP
                         return MapFromEnumerable(elements);
                     else
                         return MapFromObject(obj);
-                default: throw new ArgumentException($"Unsupported type {nameof(TypeCode)}: {type}", nameof(obj));
+                default: throw new ArgumentException($"Unsupported type {nameof(TypeCode)}: {typeCode}", nameof(obj));
             }
         }
 
@@ -153,9 +153,9 @@ namespace WELTERIA.Client.VFP
         private static VfpList MapFromJsonArray(JsonArray jsonArray)
         {
             var vfpList = new VfpList();
-            foreach (var jsonKeyValue in jsonArray)
+            foreach (var element in jsonArray)
             {
-                vfpList.AddData(jsonKeyValue);
+                vfpList.AddData(element);
             }
             return vfpList;
         }
