@@ -805,9 +805,9 @@ namespace SisPremiseApp
 
                 methodname = jb["method"].ToString();
 
-                sageconnectbilalerts.MainClass x = new sageconnectbilalerts.MainClass();
-                Type type = x.GetType();
-                object invokeResult = type.InvokeMember(methodname, System.Reflection.BindingFlags.InvokeMethod, null, x, null);
+                sageconnectbilalerts.MainClass alertProgram = new sageconnectbilalerts.MainClass();
+                Type alertProgramType = alertProgram.GetType();
+                object invokeResult = alertProgramType.InvokeMember(methodname, System.Reflection.BindingFlags.InvokeMethod, null, alertProgram, null);
                 Type resulttype = invokeResult.GetType();
                 if (resulttype.IsClass)
                 {

@@ -78,7 +78,7 @@ public abstract class ClassicPremiseApp : PremiseApp
 			{
 				// A creation failure is reported with code -1000; a ProgID that did not resolve
 				// leaves _vfpType null and also ends here.
-				throw new MethodErrorException(-1000, ex.Message);
+				throw new MethodErrorException((int)CoreErrorCode.FailedCreateCOM, ex.Message);
 			}
 			// initialize the VFP object
 			try
@@ -112,7 +112,7 @@ public abstract class ClassicPremiseApp : PremiseApp
 	protected ReturnType CallVfpMethod<ReturnType>(string methodName, params object[] args)
 	{
 		if (_vfp == null)
-			throw new MethodErrorException(-1001
+			throw new MethodErrorException((int)CoreErrorCode.UninitializedCOM
 			                               , "Application COM object not initialized or COM object has been destroyed");
 
 		return VfpObjectMapper.MapVfpObject<ReturnType>(
@@ -139,7 +139,7 @@ public abstract class ClassicPremiseApp : PremiseApp
 	string[] RetrieveTableFieldNames(string tableName)
 	{
 		if (_vfp == null)
-			throw new MethodErrorException(-1001
+			throw new MethodErrorException((int)CoreErrorCode.UninitializedCOM
 			                               , "Application COM object not initialized or COM object has been destroyed");
 
 		RetrieveTableFieldNamesResult fieldObj =
