@@ -103,18 +103,10 @@ namespace AccessDataConverter.DataImporters
                             resultData.Rows.AddRow(line);
                         }
                     }
-                    // An empty file still gives a table with the profile's columns and no rows.
-                    if (resultData == null)
-                    {
-                        resultData = new TabulatedData(System.IO.Path.GetFileName(importFile));
-                        for (int i = 0; i < this._profile.Fields.Count; i++)
-                        {
-                            var column = resultData.Columns.AddColumn(typeof(string));
-                            foreach (string name in this._profile.Fields[i].Names) column.AddName(name);
-                        }
-                    }
                 }
-                else
+                // A header profile on an empty file gets no table above and is handled as one
+                // without a header: the profile's columns and, the reader being at its end, no rows.
+                if (resultData == null)
                 {
                     // Without a header every row is data, so column names come only from the
                     // profile.
