@@ -12,9 +12,10 @@ namespace AccessDataConverter.Helpers
         /// Lazily yields exported classes assignable to T, including abstract ones; interfaces and
         /// structs are skipped.
         /// </summary>
-        public static IEnumerable<Type> EnumerateImplementedTypes<T>(this Assembly asm)
+        public static IEnumerable<Type> EnumerateImplementedTypes<T>(this Assembly asm) => asm.EnumerateImplementedTypes(typeof(T));
+
+        public static IEnumerable<Type> EnumerateImplementedTypes(this Assembly asm, Type targetType)
         {
-            Type targetType = typeof(T);
             foreach (Type type in asm.ExportedTypes)
             {
                 if (type.IsClass && targetType.IsAssignableFrom(type))
@@ -84,8 +85,7 @@ namespace AccessDataConverter.Helpers
 
             public bool ContainsImplementedType(string assemblyFilepath, Type targetType)
             {
-                Assembly asm = Assembly.LoadFile(assemblyFilepath);
-                return asm.ExportedTypes.Any(type => type.IsClass && targetType.IsAssignableFrom(type));
+                return Assembly.LoadFile(assemblyFilepath).EnumerateImplementedTypes(targetType).Any();
             }
         }
     }
