@@ -144,6 +144,9 @@ namespace SisPremiseApp
 
         public override object Authenticate(string username, string password, string companyid, string callerMethod)
         {
+            ValidateUserResult ret = this.CallVfpMethod<ValidateUserResult>(
+                    "ValidateCompanyUser", username, password, companyid);
+            if (ret.Authenticated == false) { throw new AppAuthException(ret.Message); }
             return true;
         }
 

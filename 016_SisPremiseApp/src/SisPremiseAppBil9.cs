@@ -892,6 +892,11 @@ namespace SisPremiseApp
 
         public override object Authenticate(string username, string password, string companyid, string callerMethod)
         {
+            ValidateUserResult result = this.CallVfpMethod<ValidateUserResult>("ValidateCompanyUser", username, password, companyid);
+            if (!result.Authenticated)
+            {
+                throw new AppAuthException(result.Message);
+            }
             return true;
         }
 
