@@ -117,6 +117,17 @@ namespace Tests.ReportsMY
         }
 
         [Fact]
+        public async Task ServiceReturn_WithoutACreditContraMapping_StillTotalsTheTaxDue()
+        {
+            var data = Data(" ");
+            data.TaxCodesMapping.AmtCreditContra = "";
+
+            var m = await new SST02Converter().Convert(data);
+
+            Assert.Equal((300m, 300m), (m.TotalTaxPayableBeforePenaltyImposed, m.TotalofTaxPayableInclusivePenalty));
+        }
+
+        [Fact]
         public async Task Convert_WithEmptyMappingAndNoEntries_ThrowsListingEveryProblem()
         {
             var data = new SST02DataModel();

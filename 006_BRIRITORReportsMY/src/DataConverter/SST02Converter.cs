@@ -359,12 +359,7 @@ namespace BRIRITOR.Reports.MY.DataConverter
                 }
                 // In the service branch only credit-note tax is taken off the total due.
                 result.TotalTaxPayableBeforePenaltyImposed = result.TaxTotalValue - result.TaxCN;
-                // The penalty is added only when a credit-contra mapping exists. Otherwise the
-                // amount including penalty keeps its default value.
-                if (!StringUtils.IsNullOrEmpty(model.TaxCodesMapping.AmtCreditContra))
-                {
-                    result.TotalofTaxPayableInclusivePenalty = result.TotalTaxPayableBeforePenaltyImposed + result.PenaltyAmount;
-                }
+                result.TotalofTaxPayableInclusivePenalty = result.TotalTaxPayableBeforePenaltyImposed + result.PenaltyAmount;
                 if (!StringUtils.IsNullOrEmpty(model.TaxCodesMapping.ExemptProvision))
                 {
                     result.ExemptedTaxT18c1 = Formula18
