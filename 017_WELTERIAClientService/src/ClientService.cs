@@ -264,8 +264,13 @@ namespace WELTERIA.ClientService
                             {
                                 _log.Debug("WELTERIA service suspended. Waiting for reset signal...");
                                 // After a suspend, nothing restarts the WELTERIA service until
-                                // ResetWelteriaConnection cancels the reset source of this same pass.
-                                await welteriaResetCancellationToken.WaitForCancelledSignalAsync();
+                                // ResetWelteriaConnection cancels the reset source of this same pass;
+                                // stopping the service ends the wait too.
+                                await Task.WhenAny(welteriaResetCancellationToken.WaitForCancelledSignalAsync(), serviceRunCancellationToken.WaitForCancelledSignalAsync());
+                                if (serviceRunCancellationToken.IsCancellationRequested)
+                                {
+                                    break;
+                                }
                                 _log.Debug("Reset signal received. Restarting WELTERIA service...");
                                 continue;
                             }

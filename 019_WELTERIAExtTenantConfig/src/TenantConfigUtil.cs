@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using WELTERIA.Client;
@@ -49,8 +50,12 @@ namespace WELTERIA.Ext.TenantConfig
                         CompanyInfo = companyInfo.ToJsonValue(),
                     });
 
-                    // Never completes on its own: if no PatchTenantResponse arrives, this await
-                    // has no timeout or cancellation, so the caller waits indefinitely.
+                    // The pipe's run ends when the host goes away, so a response that never comes
+                    // fails the call instead of leaving it waiting.
+                    if (await Task.WhenAny(responseTcs.Task, pipeClient.RunningTask) != responseTcs.Task)
+                    {
+                        throw new IOException("The pipe closed before a PatchTenantResponse arrived.");
+                    }
                     return await responseTcs.Task;
                 }
                 finally

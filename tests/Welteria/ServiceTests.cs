@@ -53,6 +53,7 @@ namespace Tests.Welteria
             public Ledger(string appId) { AppId = appId; }
             public string AppId { get; }
             public decimal Add(decimal a, decimal b) => a + b;
+            public string Add(string a, string b) => a + b;
             public decimal Divide(decimal a, decimal b) => a / b;
 
             public class Factory : IMessageHandlerFactory
@@ -263,6 +264,32 @@ namespace Tests.Welteria
             WaitForLog("Authkey successfully revoked.");
             Assert.Null(Stored(AccessControl.AuthKeyStorageKey));
             service.Stop();
+        }
+
+        [Fact]
+        public void Service_suspended_for_sleep_still_stops()
+        {
+            Registry.LocalMachine.DeleteSubKeyTree(Keys, false);
+            var service = Start();
+            WaitForLog("Require user authentication challenge");
+            // As the power event calls it; its wait rethrows the run's cancellation.
+            Record.Exception(() => service.SuspendWelteriaConnection(TimeSpan.FromSeconds(10)));
+            WaitForLog("WELTERIA service suspended.");
+            service.Stop();
+            Assert.EndsWith("[DBG] Service stopped." + Environment.NewLine, File.ReadAllText(LogFile));
+        }
+
+        [Fact]
+        public void Tenant_patch_fails_when_the_service_pipe_closes_before_its_response()
+        {
+            var hostCancellation = new CancellationTokenSource();
+            var host = new PipeHost(new Log(), "WELTERIAServicePipe");
+            host.OnMessage("PatchTenantRequest", _ => hostCancellation.Cancel());
+            var hostTask = host.RunAsync(hostCancellation.Token);
+            var patch = new TenantConfigUtil(new Log()).PatchTenantAsync("i4", "ORG-1", "HT01", "Accounting", new { });
+            Assert.True(((IAsyncResult)patch).AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(30)));
+            Assert.IsType<IOException>(patch.Exception.InnerException);
+            hostTask.ContinueWith(_ => true).Wait(TimeSpan.FromSeconds(20));
         }
 
         [Fact]

@@ -144,8 +144,8 @@ namespace WELTERIA.Client.MessageHandlers
                 }
             }
 
-            // GetMethods also yields inherited public methods; two methods with the same name and
-            // parameter names yield the same signature and make Add throw.
+            // GetMethods also yields inherited public methods; of two methods with the same name
+            // and parameter names, which share a signature, the first one listed is kept.
             foreach (var methodInfo in appType.GetMethods())
             {
                 // The two hook methods are excluded so callers cannot invoke them as RPC methods.
@@ -153,7 +153,10 @@ namespace WELTERIA.Client.MessageHandlers
                     methodInfo != _methodPopulateAppContextListAsync)
                 {
                     var methodCall = new MethodCallDelegate(methodInfo);
-                    _methodCallDict.Add(methodCall.Signature, methodCall);
+                    if (!_methodCallDict.ContainsKey(methodCall.Signature))
+                    {
+                        _methodCallDict.Add(methodCall.Signature, methodCall);
+                    }
                 }
             }
         }
