@@ -117,6 +117,18 @@ namespace Tests.ReportsMY
         }
 
         [Fact]
+        public async Task SalesReturn_TakesTheDeductionAdjustmentOffTheTaxDue()
+        {
+            var data = Data("W10-SALES");
+            data.TaxCodesMapping.AdjSalesTaxDeduct = "DED";
+            data.SourceEntries.Add(Entry("PCN", Line("4819.10", "DED", 10, 250m, 25m)));
+
+            var m = await new SST02Converter().Convert(data);
+
+            Assert.Equal((10m, 90m, 90m), (m.AdjSalesTaxDeduction, m.TotalTaxPayableBeforePenaltyImposed, m.TotalofTaxPayableInclusivePenalty));
+        }
+
+        [Fact]
         public async Task ServiceReturn_WithoutACreditContraMapping_StillTotalsTheTaxDue()
         {
             var data = Data(" ");

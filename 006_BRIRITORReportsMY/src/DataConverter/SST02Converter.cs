@@ -163,9 +163,10 @@ namespace BRIRITOR.Reports.MY.DataConverter
                         model.TaxCodesMapping.AdjSalesTaxDeduct.Split(',')
                     );
                 }
-                // Credit-note tax and the sales tax deduction lower the amount due. Example:
-                // 500.00 due less 30.00 on credit notes and 20.00 deducted gives 450.00.
-                result.TotalTaxPayableBeforePenaltyImposed = result.TaxTotalValue - (result.TaxCN + result.SalesTaxDeduction);
+                // Credit-note tax, the sales tax deduction and its adjustment lower the amount due,
+                // as item 14's label gives it. Example: 500.00 due less 30.00 on credit notes and
+                // 20.00 deducted gives 450.00.
+                result.TotalTaxPayableBeforePenaltyImposed = result.TaxTotalValue - (result.TaxCN + result.SalesTaxDeduction + result.AdjSalesTaxDeduction);
                 // On the sales side the amount including penalty always equals the amount before
                 // penalty.
                 result.TotalofTaxPayableInclusivePenalty = result.TotalTaxPayableBeforePenaltyImposed;
