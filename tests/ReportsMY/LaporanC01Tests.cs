@@ -12,6 +12,9 @@ using Xunit;
 
 namespace Tests.ReportsMY
 {
+    // The workbook tests run one at a time: two at once have failed to open the template under Mono
+    // ("The specified archive is invalid").
+    [Collection("Workbooks")]
     public class LaporanC01Tests
     {
         private static LaporanC01DataModel Data()

@@ -15,6 +15,9 @@ using Xunit;
 namespace Tests.ReportsMY
 {
     /// <summary>The three reports as the accounting program calls the COM classes (026), the review screens (002) driven under Xvfb.</summary>
+    // The workbook tests run one at a time: two at once have failed to open the template under Mono
+    // ("The specified archive is invalid").
+    [Collection("Workbooks")]
     public class ReportsMYComTests
     {
         /// <summary>Feeds the library tests' SST-02 figures through the COM interface, as the host calls it.</summary>
