@@ -144,9 +144,7 @@ namespace SisPremiseApp
 
         public override object Authenticate(string username, string password, string companyid, string callerMethod)
         {
-            ValidateUserResult ret = this.CallVfpMethod<ValidateUserResult>(
-                    "ValidateCompanyUser", username, password, companyid);
-            if (ret.Authenticated == false) { throw new AppAuthException(ret.Message); }
+            ValidateCompanyUser(companyid, username, password);
             return true;
         }
 
@@ -267,8 +265,12 @@ namespace SisPremiseApp
         }
         private void ValidateCompanyUser(string companyId)
         {
+            ValidateCompanyUser(companyId, PremiseApp.CallerCredentialUsername, PremiseApp.CallerCredentialPassword);
+        }
+        private void ValidateCompanyUser(string companyId, string username, string password)
+        {
             ValidateUserResult ret = this.CallVfpMethod<ValidateUserResult>(
-                "ValidateCompanyUser", PremiseApp.CallerCredentialUsername, PremiseApp.CallerCredentialPassword, companyId);
+                "ValidateCompanyUser", username, password, companyId);
             if (ret.Authenticated == false) { throw new AppAuthException(ret.Message); }
         }
         [SisPremiseCallable()]

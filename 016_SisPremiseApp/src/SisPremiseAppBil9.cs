@@ -892,11 +892,7 @@ namespace SisPremiseApp
 
         public override object Authenticate(string username, string password, string companyid, string callerMethod)
         {
-            ValidateUserResult result = this.CallVfpMethod<ValidateUserResult>("ValidateCompanyUser", username, password, companyid);
-            if (!result.Authenticated)
-            {
-                throw new AppAuthException(result.Message);
-            }
+            ValidateCompanyUser(companyid, username, password);
             return true;
         }
 
@@ -1010,7 +1006,12 @@ namespace SisPremiseApp
 
         private void ValidateCompanyUser(string companyId)
         {
-            ValidateUserResult result = this.CallVfpMethod<ValidateUserResult>("ValidateCompanyUser", CallerCredentialUsername, CallerCredentialPassword, companyId);
+            ValidateCompanyUser(companyId, CallerCredentialUsername, CallerCredentialPassword);
+        }
+
+        private void ValidateCompanyUser(string companyId, string username, string password)
+        {
+            ValidateUserResult result = this.CallVfpMethod<ValidateUserResult>("ValidateCompanyUser", username, password, companyId);
             if (!result.Authenticated)
             {
                 throw new AppAuthException(result.Message);
